@@ -302,6 +302,9 @@ namespace BelleRio
         private int m_mLink1_0to7_setts;
         private int m_mLink2_7to12_setts;
 
+        private int m_zoomTimeWindow;
+        private short m_competitionOptions2;
+
         //Log version
         private int m_logVer;
 
@@ -936,6 +939,8 @@ namespace BelleRio
                 m_heightLimit = (short)SettingsRead((byte)C_SETTINGS_LOG_6.HEIGHT_LIMIT);
                 m_mLink1_0to7_setts = (int)SettingsRead((byte)C_SETTINGS_LOG_6.mLink1);
                 m_mLink2_7to12_setts = (int)SettingsRead((byte)C_SETTINGS_LOG_6.mLink2);
+                m_zoomTimeWindow = SettingsRead((byte)C_SETTINGS_LOG_6.reserved);
+                m_competitionOptions2 = (short)SettingsRead((byte)C_SETTINGS_LOG_6.reserved1);
                 m_logVer = (int)SettingsRead((byte)C_SETTINGS_LOG_6.LOG_VER);
 
             }
@@ -1450,6 +1455,8 @@ namespace BelleRio
         public int EnergyLimit { get { return m_energyLimit; } }
         public short HeightLimit { get { return m_heightLimit; } }
         public short EnergyLimitJoule { get { return m_energyLimitJoule; } }
+        public int ZoomTimeWindow { get { return m_zoomTimeWindow; } }
+        public short CompetitionOptions2 { get { return m_competitionOptions2; } }
         public int CurrentCompetition { get { return m_currentCompetition; } }
         public int PwmOutDownTime { get { return m_pwmOutDownTime; } }
         public int MeasScreenToogleTime { get { return m_measScreenToogleTime; } }

@@ -3,6 +3,7 @@ using System.Collections;
 using BelleRio.Helpers;
 using System.Collections.Generic;
 using BelleRio.Localization;
+using GarroVio;
 
 namespace BelleRio
 {

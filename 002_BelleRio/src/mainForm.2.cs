@@ -3,19 +3,10 @@ using System.Resources;
 using System.Security.Permissions;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
-using BlackboxUI;
 using Microsoft.Win32;
 using ZedGraph;
-using BelleRio.DataOperations;
-using BelleRio.DlgAbout;
-using BelleRio.DlgOptions;
-using BelleRio.DlgAnalysis;
-using BelleRio.Signing;
 using BelleRio.DeviceVersion;
-using BelleRio.CurveMenu;
 using BelleRio.Localization;
-using BelleRio.PacketParser;
-using BelleRio.ColorOperations;
 
 namespace BelleRio
 {

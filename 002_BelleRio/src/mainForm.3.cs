@@ -9,21 +9,12 @@ using ZedGraph;
 using BelleRio.Localization;
 using BelleRio.DeviceVersion;
 using GarroVio;
-using GarroVio.MicroXtreme_records;
 using BelleRio.Helpers;
-using NESTING;
-using Tools.Units;
 using System.Runtime.InteropServices;
-using GMapExtensions;
-using BelleRio.Helpers.PiccoloAT2;
-using BelleRio.Helpers.PiccoloAT2.ToY;
 
 using System.Net.Sockets;
 using Microsoft.Win32;
-using Tools;
 using Facebook;
-using BelleRio.ProgramUpdates;
-using BelleRio.FlightsDatabase;
 using System.Linq;
 
 namespace BelleRio

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using Microsoft.Win32;
 
 using GarroVio;
-using BelleRio.Generators;
 using BelleRio.Helpers;
 using BelleRio.Localization;
 using BelleRio.Wizzard;

@@ -2,7 +2,6 @@ namespace BelleRio
 {
     using CefSharp;
     using CefSharp.WinForms;
-    using NETGeographic;
     using System.Drawing.Drawing2D;
     using System.Drawing.Imaging;
     using System.IO.Ports;

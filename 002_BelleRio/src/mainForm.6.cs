@@ -17,7 +17,6 @@ using System.Windows.Forms;
 using System.Web;
 using System.Xml;
 
-using NetGeographic;
 using ZedGraph;
 using Microsoft.Win32;
 using BelleRio.Helpers;

@@ -6,17 +6,14 @@ using System.IO;
 using System.Management;
 using System.Windows.Forms;
 using System.Threading;
-using Demo;
 
 using ZedGraph;
 
-using Zip;
 
 using GarroVio;
 using SytaBex;
 using BelleRio;
 using BelleRio.Wizzard;
-using Altis_Graph_Window;
 
 using BelleRio.Device;
 

@@ -8,11 +8,8 @@ using BelleRio.Localization;
 using BelleRio.DeviceVersion;
 using System.Globalization;
 using GarroVio;
-using TalroRo_Design;
 using SytaBex;
-using NETGeographic;
 using System.Diagnostics;
-using SytaBex.AFM_DataGridView5;
 using ZedGraph;
 using System.Net.NetworkInformation;
 using CefSharp.WinForms;
@@ -468,7 +465,7 @@ namespace BelleRio
         {
             // The focused control's exact type is compared, so Delete removes a flight only from
             // that tree view, not from a subclass or any other control.
-            if ((e.KeyCode == Keys.Delete) && (ActiveControl.GetType() == typeof(SytaBex.AFM_TreeViewFT.ObtenexTreeViewFT)))
+            if ((e.KeyCode == Keys.Delete) && (ActiveControl.GetType() == typeof(SytaBex.CALVEFEN_TreeViewFT.ObtenexTreeViewFT)))
             {
                 RemoveFlight();
             }

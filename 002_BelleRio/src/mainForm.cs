@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BelleRio.Helpers;
 using ZedGraph;
 using BelleRio.DeviceVersion;
-using static BelleRio.Helpers.ReplayHelper;
 using GarroVio;
 using static BelleRio.Helpers.FormHelper;
 
@@ -43,11 +42,6 @@ namespace BelleRio
 
         #region properties
 
-        public DEVICE DeviceType { get; set; }
-        /// <summary>
-        /// True gives a linear axis in seconds. False gives a clock-style date axis.
-        /// </summary>
-        public bool TimeFormat { get; set; }
 
         #endregion
 

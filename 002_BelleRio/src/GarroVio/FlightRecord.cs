@@ -6,7 +6,7 @@ using BelleRio.Helpers;
 using BelleRio.Localization;
 using System.Collections;
 using System.IO;
-using BelleRio.ConfigFile;
+using static BelleRio.ConfigFile;
 
 namespace GarroVio
 {

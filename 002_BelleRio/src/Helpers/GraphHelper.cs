@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ZedGraph;
 using GarroVio;
 using BelleRio.Localization;
-using ConfigFile;
+using static BelleRio.ConfigFile;
 using System.Windows.Forms;
 using System.Drawing;
 using BelleRio.DeviceVersion;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections;
-using SytaBex.AFM_TreeViewFT;
+using SytaBex.CALVEFEN_TreeViewFT;
 using GarroVio;
 
 namespace BelleRio.Helpers

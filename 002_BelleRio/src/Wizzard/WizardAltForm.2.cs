@@ -6,7 +6,6 @@ using System.IO;
 using System.Management;
 using BelleRio;
 using BelleRio.Localization;
-using BelleRio.Measurement_Data;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 

@@ -10,11 +10,9 @@ using System.Linq.Expressions;
 using ZedGraph;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
-using BelleRio.Source;
 
 using System.Web;
 using Facebook;
-using BelleRio.Controls;
 using BelleRio.Wizzard;
 using BelleRio.Localization;
 

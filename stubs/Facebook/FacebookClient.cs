@@ -1,0 +1,38 @@
+// Stand-in for the Facebook C# SDK (FacebookClient, FacebookMediaStream). The SDK is not served
+// here and Facebook is a sign-in service that can't be reached, so Post refuses with the error a
+// client gets when the service does not answer.
+using System;
+using System.IO;
+using System.Net;
+
+namespace Facebook
+{
+    public class FacebookClient
+    {
+        public FacebookClient(string accessToken)
+        {
+            AccessToken = accessToken;
+        }
+
+        public string AccessToken { get; private set; }
+
+        public object Post(string path, object parameters)
+        {
+            throw new WebException("graph.facebook.com" + path + " can't be reached from this stand-in",
+                WebExceptionStatus.NameResolutionFailure);
+        }
+    }
+
+    public class FacebookMediaStream
+    {
+        public string ContentType { get; set; }
+        public string FileName { get; set; }
+        public Stream Value { get; private set; }
+
+        public FacebookMediaStream SetValue(Stream value)
+        {
+            Value = value;
+            return this;
+        }
+    }
+}
