@@ -240,7 +240,7 @@ namespace BelleRio
         public GPS_Record(ArrayList samples, double sampleTime, string altUnits, string speedUnits, int varioFilterValue)
         {
             
-            this.m_deviceType = BelleRio.DeviceVersion.DEVICE.SELRETOR_GPS;
+            this.m_deviceType = BelleRio.DeviceVersion.DEVICE.ALTIS_GPS;
             this.m_pilotName = String.Empty;
             this.m_recordDateTime = DateTime.Now;
 
@@ -1602,7 +1602,7 @@ namespace BelleRio
         /// </summary>
         public double GetSpeedAt(int index)
         {
-            if (ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KM_PER_HOUR)
+            if (ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KILOMETERS_PER_HOUR)
             {
                 return (((GPS_Sample)m_samples[index]).speed);
             }
@@ -1622,7 +1622,7 @@ namespace BelleRio
         public double FilteredSpeedForPedestrian(int index,int speedFilterValue)
         {
             Helpers.ArithmeticFilter filter = new Helpers.ArithmeticFilter(this, speedFilterValue);
-            if (ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KM_PER_HOUR)
+            if (ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KILOMETERS_PER_HOUR)
             {
                 return filter.calculateFilterSpeedGPSAt(index);
             }
@@ -1976,13 +1976,13 @@ namespace BelleRio
         }
         public void SetMarkerName(int markerIndex, string n)
         {
-            ((Sample)m_samples[markerIndex]).name = n;
+            ((GPS_Sample)m_samples[markerIndex]).name = n;
         }
         public double AverageSpeed
         {
             get 
             {
-                if (ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KM_PER_HOUR)
+                if (ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KILOMETERS_PER_HOUR)
                 {
                     return (m_averageSpeed);
                 }

@@ -6,6 +6,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using BelleRio.DeviceVersion;
+using BelleRio.Helpers;
 using BelleRio.Localization;
 using BelleRio.Wizzard;
 using CefSharp.WinForms;
@@ -117,7 +118,7 @@ namespace BelleRio
         private bool m_installNewVersionOnClose;
         private bool m_netVersionInfoAvailable;
         private bool m_netVersionInfoAFM_Available;
-        private int m_indexAd;
+        private string m_indexAd;
         private int m_widthAd;
         private int m_heigthAd;
         private int m_versionAd;
@@ -189,6 +190,7 @@ namespace BelleRio
             m_htmlFileIndex = new HTML_FileGenerator(Path.Combine(m_cesiumPath, "Index_AFM.html"), Path.Combine(m_cesiumPath, "Blank.html"));
             m_nodeJsProcess = new NodeJS(NodeJS.DEFAULT_PORT, m_comAppPath, this);
 
+            TreeViewHelper.PrepareTreeView(imageListTreeView, contextMenuStripTreeView, obtenexTreeViewFT_Flights);
             PrepareZedGraphContextMenuItems();
             InitializeGraph();
 

@@ -351,16 +351,16 @@ namespace BelleRio
 		private FlightRecord ConvertRecordToFlight(Record record)
 		{
 			ArrayList samples = new ArrayList();
-			Sample s;			
+			GarroVio.Sample s;			
 			// soaringTechnique, PC_flightMode and flightPlaceStatus are the same fixed values for
 			// every converted record.
 			int soaringTechnique = 3;
 			String PC_flightMode = "unnammed";
 			double nextSampleTime = 0.0;
 
-			foreach (GarroVio.Record.Sample sample in record.Samples)
+			foreach (GarroVio.Sample sample in record.Samples)
 			{
-				s = new Sample();
+				s = new GarroVio.Sample();
 				//Altitude
 				s.altitude = sample.altitude;
 				//Difference

@@ -354,7 +354,7 @@ namespace BelleRio
                     //get all values from file
                     while (objReader.EndOfStream == false)
                     {
-                        Sample newSample = new Sample();
+                        GarroVio.Sample newSample = new GarroVio.Sample();
                         GPS_Sample newgpsSample = new GPS_Sample();
 
                         line = objReader.ReadLine();
@@ -395,7 +395,7 @@ namespace BelleRio
                                 {
                                     newSample.time = Double.Parse(recordData[indexTime], System.Globalization.CultureInfo.InvariantCulture.NumberFormat);  //time
                                     if (gpsSamples.Count != 0)
-                                        samplesInterval = (samplesInterval + newSample.time - ((Sample)gpsSamples[gpsSamples.Count - 1]).time) / 2;
+                                        samplesInterval = (samplesInterval + newSample.time - ((GarroVio.Sample)gpsSamples[gpsSamples.Count - 1]).time) / 2;
                                     newSample.altitude = Double.Parse(recordData[indexHeight], System.Globalization.CultureInfo.InvariantCulture.NumberFormat);  //altitude
                                     newSample.absAltitude = Double.Parse(recordData[indexAbsolutAltitude], System.Globalization.CultureInfo.InvariantCulture.NumberFormat);  //absolut altitude
                                     newSample.diff = Double.Parse(recordData[indexVario], System.Globalization.CultureInfo.InvariantCulture.NumberFormat);  //vario

@@ -136,7 +136,7 @@ namespace BelleRio
 
                 sr.Write("Latitude [°], Longitude [°], Speed [");
 
-                if (BelleRio.ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KM_PER_HOUR)
+                if (BelleRio.ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KILOMETERS_PER_HOUR)
                 {
                     sr.Write("km/h]");
                 }
@@ -845,7 +845,7 @@ namespace BelleRio
             // The legend form gets the speed limits in the unit shown. Any unit setting other than
             // km/h or mph falls back to km/h, so m_legend is always assigned before it is used
             // below.
-            if (BelleRio.ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KM_PER_HOUR)
+            if (BelleRio.ConfigFile.SettingsContainer.speedUnits == ConfigFile.Speed_Units.KILOMETERS_PER_HOUR)
             {
                 m_legend = new GPS_SpeedLegendForm(this, ((GPS_Record)m_currentRecords[m_flightIndex]).SpeedLimits, m_localizator.GetLocalizedText("KilometerPerHourSpeedUnit", true));
             }
