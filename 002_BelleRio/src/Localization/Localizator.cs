@@ -84,7 +84,7 @@ namespace BelleRio.Localization
         /// <summary>
         /// Translates the texts of the control's children, and with withSelf its own text (a
         /// form's title) too; with recursive, the children's children as well, their menus and
-        /// tool strips included. Boxes that hold the user's input keep their text.
+        /// tool strips included. Boxes that hold the user's input, and web pages, keep their text.
         /// </summary>
         public void UpdateTextInControls(Control control, bool recursive, bool withSelf)
         {
@@ -94,7 +94,7 @@ namespace BelleRio.Localization
             }
             foreach (Control child in control.Controls)
             {
-                if (!(child is TextBoxBase || child is UpDownBase || child is ComboBox || child is DateTimePicker))
+                if (!(child is TextBoxBase || child is UpDownBase || child is ComboBox || child is DateTimePicker || child is WebBrowserBase))
                 {
                     child.Text = Translate(child, child.Name, child.Text);
                 }
