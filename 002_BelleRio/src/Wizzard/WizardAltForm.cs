@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.IO;
@@ -20,6 +22,348 @@ namespace BelleRio.Wizzard
 {
     public partial class WizardAltForm : Form
     {
+        // Commands written to COMMANDS.dat; the device acts on them after it is reconnected.
+        private const int C_COMMAND_RESET_FLIGHT_COUNTER        = 1;
+        private const int C_COMMAND_RESET_FORMAT_DISK           = 2;
+
+        // Bits of the first competition options word (bytes 0-1).
+        private const int C_MASK_COMPET_ALTITUDE_SWITCH         = 1;
+        private const int C_MASK_COMPET_TIME_SWITCH             = 2;
+        private const int C_MASK_COMPET_ANTI_ZOOM               = 32;
+        private const int C_MASK_COMPET_ENERGY_LIMITER          = 2048;
+        private const int C_MASK_COMPET_SLOW_DOWN_TRHOTTLE_OFF  = 4096;
+        private const int C_MASK_COMPET_JOULE                   = 16384;
+        private const int C_MASK_HEIGHT_LIMIT                   = 32768;
+
+        // Bits of the second competition options word (bytes 84-85).
+        private const int COMPET2_ZOOM_TIME_WINDOW_CHECK        = 1;
+
+        // Logging options (bytes 6-7): the trigger bits and the overwrite bit.
+        private const int C_MASK_ALTITUDE_TRIGGER               = 0x01;
+        private const int C_MASK_RC_TRIGGER                     = 0x02;
+        private const int C_MASK_ALWAYS_ON                      = 0x04;
+        private const int C_MASK_OVERWRITE_DATA                 = 0x08;
+
+        // Show screen (byte 16): selector values, not bits.
+        private const int C_MASK_SCREEN_F5J                     = 0;
+        private const int C_MASK_SCREEN_MEAS                    = 1;
+
+        // Measure-screen codes (bytes 17-22), the same codes as the Nano's.
+        private const int C_MASK_MS_SHOW_NONE                   = 0;
+        private const int C_MASK_MS_SHOW_ALTITUDE               = 1;
+        private const int C_MASK_MS_SHOW_VARIO                  = 2;
+        private const int C_MASK_MS_SHOW_SENS_TEMP              = 3;
+        private const int C_MASK_MS_SHOW_V_IN                   = 4;
+        private const int C_MASK_MS_SHOW_THROTTLE_IN            = 5;
+        private const int C_MASK_MS_SHOW_MAX_ALT                = 6;
+        private const int C_MASK_MS_SHOW_F5J_ALT                = 7;
+        private const int C_MASK_MS_SHOW_THROTTLE_OUT           = 8;
+        private const int C_MASK_MS_SHOW_GLOBAL_TIMER           = 9;
+        private const int C_MASK_MS_SHOW_PRESSURE               = 10;
+        private const int C_MASK_MS_SHOW_MAX_ALT_PER_FLIGHT     = 11;
+        private const int C_MASK_MS_SHOW_FREE_MEMORY            = 12;
+        private const int C_MASK_MS_SHOW_V_IN_MAX               = 13;
+        private const int C_MASK_MS_SHOW_V_IN_MIN               = 14;
+        private const int C_MASK_MS_SHOW_VIRTUAL_ALTITUDE       = 15;
+        private const int C_MASK_MS_SHOW_FLIGHT_NUMBER          = 16;
+        private const int C_MASK_MS_SHOW_PWS_VOLTAGE            = 17;
+        private const int C_MASK_MS_SHOW_PWS_CURRENT            = 18;
+        private const int C_MASK_MS_SHOW_PWS_POWER              = 19;
+        private const int C_MASK_MS_SHOW_PWS_ENERGY             = 20;
+        private const int C_MASK_MS_SHOW_FILTERED_PRESSURE      = 24;
+
+        /// <summary>
+        /// The entries of the six measure-screen combos, in combo order. The names are the keys of
+        /// the Nano's MEASURE_TYPE names.
+        /// </summary>
+        private readonly List<MeasureType> S_MEASURE = new List<MeasureType>
+        {
+            new MeasureType("--", "None",                    C_MASK_MS_SHOW_NONE),
+            new MeasureType("A",  "Altitude",                C_MASK_MS_SHOW_ALTITUDE),
+            new MeasureType("V",  "Vario",                   C_MASK_MS_SHOW_VARIO),
+            new MeasureType("T",  "Temperature",             C_MASK_MS_SHOW_SENS_TEMP),
+            new MeasureType("U",  "Voltage",                 C_MASK_MS_SHOW_V_IN),
+            new MeasureType("I",  "Throttle_In",             C_MASK_MS_SHOW_THROTTLE_IN),
+            new MeasureType("Mg", "Max_Altitude",            C_MASK_MS_SHOW_MAX_ALT),
+            new MeasureType("F",  "F5J_Altitude",            C_MASK_MS_SHOW_F5J_ALT),
+            new MeasureType("O",  "Throttle_Out",            C_MASK_MS_SHOW_THROTTLE_OUT),
+            new MeasureType("t",  "Global_Timer",            C_MASK_MS_SHOW_GLOBAL_TIMER),
+            new MeasureType("P",  "Pressure",                C_MASK_MS_SHOW_PRESSURE),
+            new MeasureType("Mf", "Max_Altitude_Per_Flight", C_MASK_MS_SHOW_MAX_ALT_PER_FLIGHT),
+            new MeasureType("FM", "Free_Memory",             C_MASK_MS_SHOW_FREE_MEMORY),
+            new MeasureType("UM", "Max_Voltage",             C_MASK_MS_SHOW_V_IN_MAX),
+            new MeasureType("Um", "Min_Voltage",             C_MASK_MS_SHOW_V_IN_MIN),
+            new MeasureType("VA", "Virtual_Altitude",        C_MASK_MS_SHOW_VIRTUAL_ALTITUDE),
+            new MeasureType("FN", "Flight_Number",           C_MASK_MS_SHOW_FLIGHT_NUMBER),
+            new MeasureType("Up", "Pws_Voltage",             C_MASK_MS_SHOW_PWS_VOLTAGE),
+            new MeasureType("Ip", "Pws_Current",             C_MASK_MS_SHOW_PWS_CURRENT),
+            new MeasureType("Pp", "Pws_Power",               C_MASK_MS_SHOW_PWS_POWER),
+            new MeasureType("Ec", "Pws_Energy",              C_MASK_MS_SHOW_PWS_ENERGY),
+            new MeasureType("Pf", "Filtered_Pressure",       C_MASK_MS_SHOW_FILTERED_PRESSURE)
+        };
+
+        private Parser              m_parser;
+        private CompetitionFile     m_compFile;
+        private List<Competition>   m_competitions = new List<Competition>();
+        /// <summary>
+        /// Viewer mode only: the 32, 36, 80 or 100 settings bytes of a flight.
+        /// </summary>
+        private byte[]              m_settingBytes;
+        private bool                m_viewer;
+        private Localizator         m_loc;
+        private Form                m_parent;
+        private string              m_driveLetter;
+        private string              m_fwVersion;
+        private string              m_comAppPath;
+        private string              m_currentDataPath;
+        private string              m_historyDataPath;
+        private List<FW_Detail>     m_FW_List = new List<FW_Detail>();
+        private bool                m_isNewVersion;
+        private bool                m_newFirmwareCheckByUser;
+        private bool                m_downloadFirmwareReady;
+        private bool                m_enableDownloadMessage = true;
+        private bool                m_downloadedData;
+        /// <summary>
+        /// False until Shown, so the handlers raised while the form is filled are not user edits.
+        /// </summary>
+        private bool                m_formShown;
+        private bool                m_changeOfParameter;
+        /// <summary>
+        /// Set by FillForm once every control holds the device's values; SetCompetitionType does
+        /// nothing before.
+        /// </summary>
+        private bool                m_initForm;
+        /// <summary>
+        /// True while a competition is applied to the controls or selected by SetCompetitionType,
+        /// so the handlers raised meanwhile do not pick another one.
+        /// </summary>
+        private bool                m_changeCompetition;
+        private bool                m_competitionFW;
+        private bool                m_competitionFW_ERES;
+        private bool                NotCorrectSettings;
+        private int                 m_memoryUsage;
+        private long                m_acutalLenght;
+        private long                m_fullLenght;
+
+        //////  Flight settings (SETTINGS.dat)
+        private int                 m_competitionOptions;
+        private int                 m_competitionOptions2;
+        private int                 m_switchAltitude;
+        private int                 m_switchTime;
+        private int                 m_loggingOptions;
+        private int                 m_sampleTime;
+        private int                 m_measScreenBigSwitchTime;
+        private int                 m_triggerAltitude;
+        private int                 m_loggedData;
+        private int                 m_showScreen;
+        private int[]               m_measScreen = new int[6];
+        private int                 m_COMA_COMB_Settings;
+        private int                 m_COMA_Settings;
+        private int                 m_COMB_Settings;
+        private int                 m_fw_version_h;
+        private int                 m_fw_version_l;
+        private int                 m_initScreenTimeDuration;
+        private int                 m_antiZoom;
+        /// <summary>
+        /// uint.MaxValue means no serial number and is shown as N/A.
+        /// </summary>
+        private uint                m_serialNumber;
+        private int                 m_energyLimit;
+        private int                 m_currentCompetition;
+        private int                 m_pwmOutDownTime;
+        private int                 m_dummy1;
+        private int                 m_reserved;
+        /// <summary>
+        /// Entry 0 is the number of flights, entries 1-15 the switch altitudes (bytes 36-67).
+        /// </summary>
+        private int[]               m_FlightsWithAltitudes = new int[16];
+        private int                 m_energyLimitJoule;
+        private int                 m_heightLimit;
+        private uint                m_linkSettings;
+        private uint                m_linkSettings2;
+        private int                 m_LogVersion;
+        private int                 m_checkStartTime;
+        /// <summary>
+        /// 13 four-bit M-Link values (bytes 72-75 and 80-82).
+        /// </summary>
+        private int[]               MlinkSettings = new int[13];
+
+        //-----------------------------------------------------------------------------
+        public WizardAltForm(ref Localizator loc, Form parent, string sDriveLetter, uint serialNumber, bool isNewVersion, bool enableDownloadMessage, List<FW_Detail> FW_List)
+        {
+            m_loc          = loc;
+            m_parent       = parent;
+            m_FW_List      = FW_List;
+            m_driveLetter  = sDriveLetter;
+            m_isNewVersion = isNewVersion;
+            m_serialNumber = serialNumber;
+            m_enableDownloadMessage = enableDownloadMessage;
+
+            m_comAppPath   = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Path.Combine("TalroRo", "BelleRio"));
+
+            InitializeComponent();
+
+            m_loc.UpdateTextInControls(this, true, true);
+
+            FillForm();
+
+            // FillForm closes (and so disposes) the form when SETTINGS.dat cannot be read; the
+            // caller then checks IsDisposed.
+            if (IsDisposed)
+            {
+                return;
+            }
+
+            CreateToolTip();
+
+            // reset user click on
+            m_changeOfParameter = false;
+        }
+
+        //-----------------------------------------------------------------------------
+        public WizardAltForm(ref Localizator loc, string deviceSettings, bool viewer)
+        {
+            try
+            {
+                m_viewer = viewer;
+                m_loc    = loc;
+
+                // The text between "RawDataSettingsInHex:" and " ;RawDataHeaderInHex:" is the
+                // settings block as hex bytes separated by single spaces.
+                string[] data = deviceSettings.Split(new string[] { "RawDataSettingsInHex:", " ;RawDataHeaderInHex:" }, StringSplitOptions.None)[1].Split(' ');
+
+                // The V4 settings block is 32 (log 1-3), 36 (log 4), 80 (log 5) or 100 (log 6)
+                // bytes long, the lengths FillForm decodes.
+                if ((data.Length != 32) & (data.Length != 36) & (data.Length != 80) & (data.Length != 100))
+                {
+                    throw new Exception();
+                }
+
+                m_settingBytes = new byte[data.Length];
+
+                for (int i = 0; i < data.Length; i++)
+                {
+                    m_settingBytes[i] = (byte)int.Parse(data[i], System.Globalization.NumberStyles.HexNumber);
+                }
+
+                InitializeComponent();
+
+                m_loc.UpdateTextInControls(this, true, true);
+
+                FillForm();
+
+                // hide device operations in viewer mode
+                buttonDownloadData.Visible        = false;
+                buttonEraseData.Visible           = false;
+                buttonUpgradeFirmware.Visible     = false;
+                progressBarDownloadGlobal.Visible = false;
+                progressBarDownloadPart.Visible   = false;
+                labelMemUsage.Visible             = false;
+                labelMemoryUsage.Visible          = false;
+                progressBarMemUsage.Visible       = false;
+                labelDownloadProgerss.Visible     = false;
+                labelStatusBar.Visible            = false;
+
+                // disable parts of GUI
+                groupBoxGeneralDeviceInfo.Enabled          = false;
+                groupBoxGeneralLoggingSettings.Enabled     = false;
+                groupBoxLogData.Enabled                    = false;
+                groupBoxGeneralCompetitionSettings.Enabled = false;
+                groupBoxMotorSettings.Enabled              = false;
+                groupBoxCOM.Enabled                        = false;
+                groupBoxScreen.Enabled                     = false;
+                groupBoxMeasScreens.Enabled                = false;
+
+                // remove tabpage
+                tabControlWizzard.TabPages.Remove(tabFinish);
+
+                // The device box loses the 109 px of its hidden rows; the tab control, both buttons
+                // and the form move or shrink by the same amount.
+                groupBoxGeneralDeviceInfo.Height = groupBoxGeneralDeviceInfo.Height - 109;
+                tabControlWizzard.Location = new System.Drawing.Point(tabControlWizzard.Location.X, tabControlWizzard.Location.Y - 109);
+                buttonBack.Location = new System.Drawing.Point(buttonBack.Location.X, buttonBack.Location.Y - 109);
+                buttonNext.Location = new System.Drawing.Point(buttonNext.Location.X, buttonNext.Location.Y - 109);
+                Height -= 109;
+
+                // FillForm has read the serial number from bytes 28-31.
+                if (m_serialNumber == uint.MaxValue)
+                {
+                    Text = "Altis v4  SN: N/A";
+                }
+                else
+                {
+                    Text = "Altis v4  SN: " + m_serialNumber;
+                }
+
+                m_changeOfParameter = false;
+            }
+            catch (Exception)
+            {
+                throw new Exception();
+            }
+        }
+
+        //-----------------------------------------------------------------------------
+        public WizardAltForm(ref Localizator loc, Form parent, string sDriveLetter)
+        {
+            m_loc          = loc;
+            m_parent       = parent;
+            m_driveLetter  = sDriveLetter;
+
+            // When formatting fails the constructor returns after the message, and Close is never
+            // reached.
+            if (!SaveCommands(C_COMMAND_RESET_FORMAT_DISK))
+            {
+                MessageBox.Show(m_loc.GetLocalizedText("Formatting the device has been unsuccessfully!", true));
+                return;
+            }
+
+            // The completion message runs on its own thread so the constructor goes on to Close
+            // without waiting for the user.
+            Thread threadForMsgBox = new Thread(this.threadHandlerForMsgBox);
+            threadForMsgBox.Start(m_loc.GetLocalizedText("The formatting is compelete, the device must disconnect device and then re-connect!", true));
+
+            Cursor = Cursors.Default;
+
+            Close();
+        }
+
+        //-----------------------------------------------------------------------------
+        private void tabControlWizzard_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            labelStatusBar.Enabled = false;
+
+            // Back is hidden on the first page and Next on the last.
+            buttonBack.Visible = (tabControlWizzard.SelectedIndex == 0) ? false : true;
+            buttonNext.Visible = (tabControlWizzard.SelectedIndex == (tabControlWizzard.TabCount - 1)) ? false : true;
+        }
+
+        //***********************************************************************
+        private void setDefaultCompetitions()
+        {
+            // Every preset name is padded to exactly 8 characters, as in COMPETIT.DEF. Index 0 is
+            // the custom entry (Competition.C_UNSELECT_COMPETITION_INDEX).
+            m_competitions.Add(new Competition("CUSTOM  ",    0,    0,0,0,1,0, 0,  0,           0,0    ));
+            m_competitions.Add(new Competition("NONE    ",    0,    0,0,0,1,0, 0,  0,           0,0    ));
+            m_competitions.Add(new Competition("F5J     ",  662 ,   0,30,0,0,0, 0,  8,           0,0    ));
+
+            m_competitions.Add(new Competition("ALES100 ",  647,  100,30,0,1,0, 0,  0,           0,0    ));
+            m_competitions.Add(new Competition("ALES150 ",  647,  150,30,0,1,0, 0,  0,           0,0    ));
+            m_competitions.Add(new Competition("ALES200 ",  647,  200,30,0,1,0, 0,  0,           0,0    ));
+            m_competitions.Add(new Competition("ALOT    ",  647,  300,90,0,1,0, 0,  0,           0,0    ));
+            m_competitions.Add(new Competition("F3G 350 ", 2710,    0,30,0,1,0,35,188,           0,0    ));
+            m_competitions.Add(new Competition("ALES123 ",  647,  123,30,0,1,0, 0,  0,           0,0    ));
+            m_competitions.Add(new Competition("F3X TH  ", 1024,    0,0,0,1,0, 0,  7,           0,0    ));
+            m_competitions.Add(new Competition("F5J   19", 658,   0,30,0,0,0, 0,  8,           0,0    ));
+        }
+
+        //***********************************************************************
+        private void setInfoCompetitions()
+        {
+            // The viewer only names the competition the flight was recorded with.
+            m_competitions.Add(new Competition("COMPET " + m_currentCompetition.ToString(), 0, 0, 0, 0, 1, 0, 0, 0, 0, 0));
+        }
+
         /// <summary>
         /// Fills every control of the wizard from the device settings, read either from
         /// m_settingBytes (viewer mode) or from SETTINGS.dat on m_driveLetter. The ranges set below
@@ -176,8 +520,8 @@ namespace BelleRio.Wizzard
                     if (m_settingBytes.Length == 36)
                     {
                         m_energyLimit = m_settingBytes[32];
-                        m_currentCompetition = m_settingBytes[33];
-                        m_pwmOutDownTime = m_settingBytes[34];
+                        m_currentCompetition = m_settingBytes[34];
+                        m_pwmOutDownTime = m_settingBytes[33];
                     }
                     else
                     {
@@ -192,8 +536,8 @@ namespace BelleRio.Wizzard
                     if ((m_settingBytes.Length == 80) || (m_settingBytes.Length == 100))
                     {
                         m_energyLimit = m_settingBytes[32];
-                        m_currentCompetition = m_settingBytes[33];
-                        m_pwmOutDownTime = m_settingBytes[34];
+                        m_currentCompetition = m_settingBytes[34];
+                        m_pwmOutDownTime = m_settingBytes[33];
                         m_dummy1 = m_settingBytes[35];
 
                         m_FlightsWithAltitudes[0] = m_settingBytes[37];
