@@ -226,11 +226,17 @@ namespace BelleRio
             UpdateRecentFiles();
             UpdateText();
             UpdateForm();
+            UpdateGraph();
 
             if (file != "")
             {
                 OpenFile(file, false);
             }
+            else
+            {
+                mainTabControlMain.SelectedTab = mainTabPageStartPage;
+            }
+            mainTabControlMain_SelectedIndexChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -338,7 +344,7 @@ namespace BelleRio
             Label[] labels = { labelRW1, labelRW2, labelRW3, labelRW4, labelRW5 };
             for (int i = 0; i < labels.Length; i++)
             {
-                labels[i].Text = m_recentFiles.GetFileAt(i);
+                labels[i].Text = m_recentFiles.GetFileAt(i) == string.Empty ? "..." : m_recentFiles.GetFileAt(i);
             }
         }
 

@@ -392,8 +392,9 @@ namespace BelleRio
         // first opened file
         private void labelRW1_Click(object sender, EventArgs e)
         {
-            // "..." marks an empty recent-file slot. The same check guards the other four labels.
-            if (m_recentFiles.GetFileAt(0) != "...")
+            // An empty string marks an empty recent-file slot, shown as "...". The same check
+            // guards the other four labels.
+            if (m_recentFiles.GetFileAt(0) != string.Empty)
             {
                 OpenFile(m_recentFiles.GetFileAt(0), false);
             }
@@ -402,7 +403,7 @@ namespace BelleRio
         // second opened file
         private void labelRW2_Click(object sender, EventArgs e)
         {
-            if (m_recentFiles.GetFileAt(1) != "...")
+            if (m_recentFiles.GetFileAt(1) != string.Empty)
             {
                 OpenFile(m_recentFiles.GetFileAt(1), false);
             }
@@ -411,7 +412,7 @@ namespace BelleRio
         //  third opened file
         private void labelRW3_Click(object sender, EventArgs e)
         {
-            if (m_recentFiles.GetFileAt(2) != "...")
+            if (m_recentFiles.GetFileAt(2) != string.Empty)
             {
                 OpenFile(m_recentFiles.GetFileAt(2), false);
             }
@@ -420,7 +421,7 @@ namespace BelleRio
         // fourth opened file
         private void labelRW4_Click(object sender, EventArgs e)
         {
-            if (m_recentFiles.GetFileAt(3) != "...")
+            if (m_recentFiles.GetFileAt(3) != string.Empty)
             {
                 OpenFile(m_recentFiles.GetFileAt(3), false);
             }
@@ -429,7 +430,7 @@ namespace BelleRio
         // fifth opened file
         private void labelRW5_Click(object sender, EventArgs e)
         {
-            if (m_recentFiles.GetFileAt(4) != "...")
+            if (m_recentFiles.GetFileAt(4) != string.Empty)
             {
                 OpenFile(m_recentFiles.GetFileAt(4), false);
             }

@@ -40,14 +40,20 @@ namespace BelleRio.Localization
         }
 
         /// <summary>
-        /// Loads &lt;folder&gt;/&lt;language in lower case&gt;.mb. Without that file every key comes back
-        /// unchanged.
+        /// Loads &lt;folder&gt;/&lt;language in lower case&gt;.mb over english.mb, which gives the
+        /// English text of the keys that are control names. A missing file adds nothing.
         /// </summary>
         public void SetLanguage(string language)
         {
             m_actualLanguage = language;
             m_texts = new Dictionary<string, string>();
-            string file = Path.Combine(m_folder, language.ToLowerInvariant() + ".mb");
+            ReadLanguageFile("english");
+            ReadLanguageFile(language.ToLowerInvariant());
+        }
+
+        private void ReadLanguageFile(string name)
+        {
+            string file = Path.Combine(m_folder, name + ".mb");
             if (!File.Exists(file))
             {
                 return;
