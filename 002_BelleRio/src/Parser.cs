@@ -1248,6 +1248,9 @@ namespace BelleRio
                         numberOfReadBytes = file.Read(checkSumInBytes, 0, 32) - 1;
                         if (numberOfReadBytes < 31)
                         {
+                            // The file ended after good frames: the 31 taken off below is not a
+                            // failed frame's, so it is put on here.
+                            m_rawDataLength += 31;
                             break;
                         }
 

@@ -57,7 +57,7 @@ namespace BelleRio
 
         public void AddAt(string path, int index)
         {
-            if (m_recentFileList.Count > (index + 1))
+            if (m_recentFileList.Count > index)
             {
                 m_recentFileList[index] = path;
                 return;

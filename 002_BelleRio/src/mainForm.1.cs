@@ -278,8 +278,6 @@ namespace BelleRio
             labelMaxSpeed.Visible = textBoxMaxSpeed.Visible = DeviceType == DEVICE.ALTIS_GPS;
             labelAvrgSpeed.Visible = textBoxAvrgSpeed.Visible = DeviceType == DEVICE.ALTIS_GPS;
             labelF5J_Alt.Visible = textBoxF5J_Alt.Visible = DeviceType != DEVICE.ALTIS_GPS;
-            altitudeCorrectionToolStripMenuItem.Enabled = DeviceType == DEVICE.ALTIS_GPS;
-            kMLfileToolStripMenuItem.Enabled = iGCfileToolStripMenuItem.Enabled = DeviceType == DEVICE.ALTIS_GPS;
             showCheckedBoxItems_MouseUp(this, null);
             UpdateFlightProperties();
             m_bNeedsSave = needsSave;

@@ -667,7 +667,7 @@ namespace BelleRio {
 
             ClearGraph();
 
-            m_actualOpenedFile = "new_file.afr";
+            m_actualOpenedFile = "new_record.afr";
             m_isOpenedFile = true;
             m_flightIndex = -1;
             m_markerIndex = -1;

@@ -228,7 +228,7 @@ namespace GarroVio
 
             // When this branch runs, sample times are rebuilt on a uniform grid (i * sample time),
             // overwriting the times passed in.
-            if (m_deviceType != BelleRio.DeviceVersion.DEVICE.ALTIS_V4 || m_deviceType != BelleRio.DeviceVersion.DEVICE.ALTIS_MICRO || m_deviceType != BelleRio.DeviceVersion.DEVICE.ALTIS_NANO)
+            if (m_deviceType != BelleRio.DeviceVersion.DEVICE.ALTIS_V4 && m_deviceType != BelleRio.DeviceVersion.DEVICE.ALTIS_MICRO && m_deviceType != BelleRio.DeviceVersion.DEVICE.ALTIS_NANO)
             {
                 for (int i = 0; i < m_samples.Count; i++)
                 {
