@@ -62,13 +62,13 @@ namespace BelleRio
         // dialog filters
         private string m_fileFilter = "TalroRo Flight Manager files (*.afr)|*.afr|Altis log files (FLT*.dat;GPS*.dat;*.flt)|FLT*.dat;GPS*.dat;*.flt|Old workspace files (*.alr)|*.alr|All files (*.*)|*.*";
         private string m_fileSaveFilter = "TalroRo Flight Manager files (*.afr)|*.afr";
-        private string m_fileFilterFLT = "Text files (*.txt;*.csv)|*.txt;*.csv|All files (*.*)|*.*";
+        private string m_fileFilterFLT = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
         private string m_fileFilterCSV = "CSV files (*.csv)|*.csv";
-        private string m_fileFilterJPG = "JPEG image (*.jpg)|*.jpg|PNG image (*.png)|*.png|Bitmap image (*.bmp)|*.bmp";
+        private string m_fileFilterJPG = "Image files (*.jpg;*.png;*.bmp;*.gif)|*.jpg;*.png;*.bmp;*.gif";
         private string m_fileFilterKML = "KML files (*.kml)|*.kml";
         private string m_fileFilterIGC = "IGC files (*.igc)|*.igc";
         private string m_fileFilterText = "Text files (*.txt)|*.txt";
-        private string m_mapSaveFilter = "Html page (*.html)|*.html";
+        private string m_mapSaveFilter = "JPEG image (*.jpg)|*.jpg|GIF image (*.gif)|*.gif|PNG image (*.png)|*.png|TIFF image (*.tif)|*.tif|Bitmap image (*.bmp)|*.bmp";
 
         // map
         private WebBrowser webBrowserGoogleEarth;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using BelleRio;
 using Xunit;
@@ -49,8 +50,8 @@ namespace BelleRio.Tests
         {
             try
             {
-                return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                    .Invoke(target, args);
+                return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                    .Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {

@@ -1,0 +1,76 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BelleRio.Tests
+{
+    public class GpsFileJobsTests
+    {
+        static readonly double[] Heights = { 0, 8, 20, 35, 50, 62, 70, 66, 50, 30, 12, 2 };
+
+        static mainForm OpenedGps(out string dir)
+        {
+            dir = Support.ScratchFolder();
+            string path = Path.Combine(dir, "GPS00001.dat");
+            GpsFile.Write(path, new DateTime(2024, 5, 1, 10, 0, 0), Heights, 48.3, 18.1, 4, markerAt: 5);
+            using (new Ui())
+                return new mainForm(path, Support.LocalizationFolder);
+        }
+
+        static GPS_Record Record(mainForm form) { return (GPS_Record)Support.Field<ArrayList>(form, "m_currentRecords").Cast<object>().Single(); }
+
+        [Fact]
+        public void GpsFlightFileOpensWithItsMapTab()
+        {
+            string dir;
+            using (var form = OpenedGps(out dir))
+            {
+                Assert.Equal(DeviceVersion.DEVICE.ALTIS_GPS, form.DeviceType);
+                Assert.Equal(Heights.Length, Record(form).TotalSamples);
+                Assert.Equal(70, Record(form).GetHeightAt(Record(form).MaxAltIndex), 0);
+                var tabs = (TabControl)form.Controls.Find("mainTabControlMain", true)[0];
+                Assert.Equal("mainTabPageGoogleEarth", tabs.TabPages[1].Name);
+                Assert.True(File.Exists(Record(form).HTML_Address));
+            }
+        }
+
+        [Fact]
+        public void KmlAndIgcExportsDescribeTheTrack()
+        {
+            string dir;
+            using (var form = OpenedGps(out dir))
+            {
+                string kml = Path.Combine(dir, "track.kml"), igc = Path.Combine(dir, "track.igc");
+                using (new Ui(kml, igc))
+                {
+                    Support.Call(form, "kMLfileToolStripMenuItem_Click", form, EventArgs.Empty);
+                    Support.Call(form, "iGCfileToolStripMenuItem_Click", form, EventArgs.Empty);
+                }
+                Assert.Contains("18.1", File.ReadAllText(kml));
+
+                string[] lines = File.ReadAllLines(igc);
+                Assert.Equal("AXAE261", lines[0]);
+                Assert.Equal("HFDTE010524", lines[1]);
+                Assert.Equal(Heights.Length, lines.Count(l => l.StartsWith("B")));
+                Assert.StartsWith("B100000" + "4818000N" + "01806000E", lines.First(l => l.StartsWith("B")));
+            }
+        }
+
+        [Fact]
+        public void KmlExportOfAnAltimeterFlightGetsTheCodesMessage()
+        {
+            string dir = Support.ScratchFolder();
+            string path = Path.Combine(dir, "FLT00001.dat");
+            FltFile.Write(path, new double[] { 0, 10, 20, 10, 0 });
+            using (var form = new mainForm(path, Support.LocalizationFolder))
+            using (var ui = new Ui())
+            {
+                Support.Call(form, "kMLfileToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.Equal(new[] { "For this data is not available KML! Only for GPS data!" }, ui.Messages);
+            }
+        }
+    }
+}
