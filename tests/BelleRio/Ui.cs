@@ -8,13 +8,15 @@ namespace BelleRio.Tests
 {
     /// <summary>
     /// Answers the program's modal dialogs while an action runs: message boxes with Answer (their
-    /// texts are kept in Messages) and file dialogs with the next path of Files.
+    /// texts are kept in Messages), file dialogs with the next path of Files, and the program's
+    /// own forms, by type name, with the actions in Forms (each form once).
     /// </summary>
     sealed class Ui : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<string> Files = new Queue<string>();
         public DialogResult Answer = DialogResult.OK;
+        public readonly Dictionary<string, Action<Form>> Forms = new Dictionary<string, Action<Form>>();
         readonly Timer m_timer = new Timer { Interval = 50 };
         readonly Dictionary<Form, DateTime> m_seen = new Dictionary<Form, DateTime>();
 
@@ -38,6 +40,12 @@ namespace BelleRio.Tests
                 {
                     Find<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Files.Dequeue();
                     Find<Button>(f).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                }
+                else if (Forms.ContainsKey(f.GetType().Name) && f.Visible)
+                {
+                    Action<Form> handle = Forms[f.GetType().Name];
+                    Forms.Remove(f.GetType().Name);
+                    handle(f);
                 }
             }
         }
