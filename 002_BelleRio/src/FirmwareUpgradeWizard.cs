@@ -1095,8 +1095,9 @@ namespace BelleRio
                 {
                     // IsReady is tested first because reading VolumeLabel on a drive that is not
                     // ready throws. Any ready drive with this label counts, whatever its letter,
-                    // so the device is found again if it comes back under a new letter.
-                    if ((d.IsReady == true) && (d.VolumeLabel == "AE_DISK"))
+                    // so the device is found again if it comes back under a new letter. Where
+                    // drives have no labels (Mono), the mount path's last folder stands for it.
+                    if ((d.IsReady == true) && (Path.GetFileName(d.VolumeLabel) == "AE_DISK"))
                     {
                         //Device reconnected before minimum time means
                         //firmware was not flashed
@@ -1122,7 +1123,9 @@ namespace BelleRio
                 // IsReady turns false once that volume is gone.
                 DriveInfo di = new DriveInfo(m_driveLetter);
 
-                if (di.IsReady == false)
+                // Where drives have no letters, the path of an unplugged drive falls to the drive
+                // below it, which is ready but has another root.
+                if (di.IsReady == false || di.RootDirectory.FullName.TrimEnd('\\', '/') != m_driveLetter.TrimEnd('\\', '/'))
                 {
                     // Set before the event so that the next tick switches to scanning for the
                     // returning drive.

@@ -465,12 +465,12 @@ namespace BelleRio
                 }
                 else
                 {
-                    // The text from getDriveLetter holds the drive in its first two characters and
-                    // ten serial digits starting at index 16. Non-digits throw, and so does a
+                    // The text from getDriveLetter holds the drive before the device name and ten
+                    // serial digits two spaces after it. Non-digits throw, and so does a
                     // value above 4294967295. A string shorter than 26 characters throws
                     // ArgumentOutOfRangeException. All of these end in the outer catch, which
                     // shows the message.
-                    serial_number = UInt32.Parse(letter.Substring(16, 10));
+                    serial_number = UInt32.Parse(SerialOf(letter, m_deviceNameAltisMicro));
                 }
 
                 // On little-endian Windows, element 0 is the lowest byte of the serial, i.e.
@@ -491,7 +491,7 @@ namespace BelleRio
                             m_wizardFormGPS = null;
                             m_wizardFormV4 = null;
 
-                            m_firmwareUpdateWizardMicro = new FirmwareUpgradeWizard(ref m_localizator, this, letter.Substring(0, 2), m_FW_Micro, DEVICE.ALTIS_MICRO);
+                            m_firmwareUpdateWizardMicro = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(letter, m_deviceNameAltisMicro), m_FW_Micro, DEVICE.ALTIS_MICRO);
 
                             m_firmwareUpdateWizardMicro.StartPosition = FormStartPosition.CenterParent;
 
@@ -512,7 +512,7 @@ namespace BelleRio
                     {
                         MessageBox.Show(m_localizator.GetLocalizedText("Device contain backup firmware! Upgrade firmware is necessary.", true), m_localizator.GetLocalizedText("Backup Firmware!", true));
                         this.Cursor = Cursors.Default;
-                        m_firmwareUpdateWizardMicro = new FirmwareUpgradeWizard(ref m_localizator, this, letter.Substring(0, 2), m_FW_Micro, DEVICE.ALTIS_MICRO);
+                        m_firmwareUpdateWizardMicro = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(letter, m_deviceNameAltisMicro), m_FW_Micro, DEVICE.ALTIS_MICRO);
 
                         m_firmwareUpdateWizardMicro.StartPosition = FormStartPosition.CenterParent;
 
@@ -520,7 +520,7 @@ namespace BelleRio
                         return;
                     }
 
-                    letter = letter.Substring(0, 2);
+                    letter = DriveOf(letter, m_deviceNameAltisMicro);
 
                     // The count includes this process, so the .sn search runs only while a second
                     // instance is open. With a single instance, leftover .sn files never count as
@@ -640,7 +640,7 @@ namespace BelleRio
                 }
                 else
                 {
-                    serial_number = UInt32.Parse(letter.Substring(16, 10));
+                    serial_number = UInt32.Parse(SerialOf(letter, m_deviceNameAltisNano));
                 }
 
                 byte[] device_type_array = BitConverter.GetBytes(serial_number);
@@ -662,7 +662,7 @@ namespace BelleRio
                         this.Cursor = Cursors.Default;
                         if (result == DialogResult.Yes)
                         {
-                            m_firmwareUpdateWizardNano = new FirmwareUpgradeWizard(ref m_localizator, this, letter.Substring(0, 2), m_FW_Nano, DEVICE.ALTIS_NANO);
+                            m_firmwareUpdateWizardNano = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(letter, m_deviceNameAltisNano), m_FW_Nano, DEVICE.ALTIS_NANO);
 
                             m_firmwareUpdateWizardNano.StartPosition = FormStartPosition.CenterParent;
 
@@ -677,7 +677,7 @@ namespace BelleRio
                         {
                             // This path creates the Nano form for formatting and returns. The
                             // cursor is reset by deviceToolStripMenuItem_Click after its switch.
-                            letter = letter.Substring(0, 2);
+                            letter = DriveOf(letter, m_deviceNameAltisNano);
                             m_wizardFormNano = new Wizzard.WizardNanoAltForm(ref m_localizator, this, letter);
                             return;
                         }
@@ -695,14 +695,14 @@ namespace BelleRio
                     {
                         MessageBox.Show(m_localizator.GetLocalizedText("Device contain backup firmware! Upgrade firmware is necessary.", true), m_localizator.GetLocalizedText("Backup Firmware!", true));
                         this.Cursor = Cursors.Default;
-                        m_firmwareUpdateWizardNano = new FirmwareUpgradeWizard(ref m_localizator, this, letter.Substring(0, 2), m_FW_Nano, DEVICE.ALTIS_NANO);
+                        m_firmwareUpdateWizardNano = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(letter, m_deviceNameAltisNano), m_FW_Nano, DEVICE.ALTIS_NANO);
 
                         m_firmwareUpdateWizardNano.StartPosition = FormStartPosition.CenterParent;
 
                         m_firmwareUpdateWizardNano.ShowDialog();
                         return;
                     }
-                    letter = letter.Substring(0, 2);
+                    letter = DriveOf(letter, m_deviceNameAltisNano);
                     if (Process.GetProcessesByName("BelleRio").Length > 1)
                     {
                         string[] sn_files = Directory.GetFiles(m_comAppPath, "*.sn");
@@ -778,7 +778,7 @@ namespace BelleRio
 
         #region Altis v4
         /// <summary>
-        /// Same flow for the v4, expecting code 4 and reading serial digits from index 13.
+        /// Same flow for the v4, expecting code 4.
         /// </summary>
         private void startVersion4()
         {
@@ -802,7 +802,7 @@ namespace BelleRio
                 {
                     MessageBox.Show(m_localizator.GetLocalizedText("Device contain backup firmware! Upgrade firmware is necessary.", true), m_localizator.GetLocalizedText("Backup Firmware!", true));
                     this.Cursor = Cursors.Default;
-                    m_firmwareUpdateWizardV4 = new FirmwareUpgradeWizard(ref m_localizator, this, letter.Substring(0, 2), m_FW_V4, DEVICE.ALTIS_V4);
+                    m_firmwareUpdateWizardV4 = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(letter, m_deviceNameAltisV4), m_FW_V4, DEVICE.ALTIS_V4);
 
                     m_firmwareUpdateWizardV4.StartPosition = FormStartPosition.CenterParent;
                     m_firmwareUpdateWizardV4.ShowDialog();
@@ -817,9 +817,7 @@ namespace BelleRio
                 }
                 else
                 {
-                    // The v4 text puts its ten serial digits at index 13, not 16 as for Micro and
-                    // Nano. The drive is still the first two characters.
-                    serial_number = UInt32.Parse(letter.Substring(13, 10));
+                    serial_number = UInt32.Parse(SerialOf(letter, m_deviceNameAltisV4));
                 }
 
                 byte[] device_type_array = BitConverter.GetBytes(serial_number);
@@ -839,7 +837,7 @@ namespace BelleRio
                         MessageBox.Show(m_localizator.GetLocalizedText("Device contain backup firmware! Upgrade firmware is necessary.", true), m_localizator.GetLocalizedText("Backup Firmware!", true));
                         this.Cursor = Cursors.Default;
 
-                        m_firmwareUpdateWizardV4 = new FirmwareUpgradeWizard(ref m_localizator, this, letter.Substring(0, 2), m_FW_V4, DEVICE.ALTIS_V4);
+                        m_firmwareUpdateWizardV4 = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(letter, m_deviceNameAltisV4), m_FW_V4, DEVICE.ALTIS_V4);
                         m_firmwareUpdateWizardV4.StartPosition = FormStartPosition.CenterParent;
 
                         m_firmwareUpdateWizardV4.ShowDialog();
@@ -847,7 +845,7 @@ namespace BelleRio
                     }
                     else
                     {
-                        letter = letter.Substring(0, 2);
+                        letter = DriveOf(letter, m_deviceNameAltisV4);
 
                         m_wizardFormV4 = new Wizzard.WizardAltForm(ref m_localizator, this, letter);
                         MessageBox.Show(m_localizator.GetLocalizedText("No device found! Please connect the device or check cabling.", true));
@@ -861,14 +859,14 @@ namespace BelleRio
                     {
                         MessageBox.Show(m_localizator.GetLocalizedText("Device contain backup firmware! Upgrade firmware is necessary.", true), m_localizator.GetLocalizedText("Backup Firmware!", true));
                         this.Cursor = Cursors.Default;
-                        m_firmwareUpdateWizardV4 = new FirmwareUpgradeWizard(ref m_localizator, this, letter.Substring(0, 2), m_FW_V4, DEVICE.ALTIS_V4);
+                        m_firmwareUpdateWizardV4 = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(letter, m_deviceNameAltisV4), m_FW_V4, DEVICE.ALTIS_V4);
 
                         m_firmwareUpdateWizardV4.StartPosition = FormStartPosition.CenterParent;
 
                         m_firmwareUpdateWizardV4.ShowDialog();
                         return;
                     }
-                    letter = letter.Substring(0, 2);
+                    letter = DriveOf(letter, m_deviceNameAltisV4);
 
                     if (Process.GetProcessesByName("BelleRio").Length > 1)
                     {

@@ -40,26 +40,24 @@ namespace BelleRio
                 }
 
                 // getDriveLetter puts "Backup Firmware" in the entry for an "AE_DISK   B" volume.
-                // Only the firmware wizard is offered then, and Substring(0, 2) keeps the drive
-                // letter such as "E:".
+                // Only the firmware wizard is offered then, on the entry's drive, such as "E:".
                 if (devicePath.Contains("Backup Firmware"))
                 {
                     MessageBox.Show(m_localizator.GetLocalizedText("Device contain backup firmware! Upgrade firmware is necessary.", true), m_localizator.GetLocalizedText("Backup Firmware!", true));
                     Cursor = Cursors.Default;
-                    m_firmwareUpdateWizardGps = new FirmwareUpgradeWizard(ref m_localizator, this, devicePath.Substring(0, 2), m_FW_Gps, DeviceVersion.DEVICE.ALTIS_GPS);
+                    m_firmwareUpdateWizardGps = new FirmwareUpgradeWizard(ref m_localizator, this, DriveOf(devicePath, m_deviceNameAltisGPS), m_FW_Gps, DeviceVersion.DEVICE.ALTIS_GPS);
                     m_firmwareUpdateWizardGps.StartPosition = FormStartPosition.CenterParent;
                     m_firmwareUpdateWizardGps.ShowDialog();
                     return;
                 }
 
                 uint serialNumberSettings = 0;
-                // The serial is read at fixed index 13 for 10 characters. That only holds for
-                // entries built by getDriveLetter's drive scan: "E: " (3 characters), the device
-                // name, two spaces, then the serial zero-padded by "D10". Changing the device name
-                // length, the separator or the padding moves the serial. A Parse failure ends in
-                // the outer catch.
+                // The serial is read as 10 characters two spaces after the device name. That only
+                // holds for entries built by getDriveLetter's drive scan: the drive, the device
+                // name, two spaces, then the serial zero-padded by "D10". Changing the separator
+                // or the padding moves the serial. A Parse failure ends in the outer catch.
                 if (devicePath.Contains("N/A")) serialNumberSettings = uint.MaxValue;
-                else serialNumberSettings = System.UInt32.Parse(devicePath.Substring(13, 10));
+                else serialNumberSettings = System.UInt32.Parse(SerialOf(devicePath, m_deviceNameAltisGPS));
 
                 // BitConverter.GetBytes gives the bytes in machine order, which is little-endian
                 // on Windows, so [0] is the lowest byte of the serial and serves as the device
@@ -73,7 +71,7 @@ namespace BelleRio
                     return;
                 }
 
-                devicePath = devicePath.Substring(0, 2);
+                devicePath = DriveOf(devicePath, m_deviceNameAltisGPS);
                 // When more than one instance is running, .sn marker files in the shared app
                 // folder show which serials are open in a wizard elsewhere. A matching marker
                 // blocks this instance from opening the same device.
@@ -153,7 +151,25 @@ namespace BelleRio
             }
         }
 
-        // finding a path to the device
+        /// <summary>
+        /// The drive of a getDriveLetter entry: the text before the device name, such as "E:", or
+        /// the mount path where drives have no letters.
+        /// </summary>
+        private static string DriveOf(string entry, string typeDevice)
+        {
+            return entry.Substring(0, entry.LastIndexOf(typeDevice)).TrimEnd(' ');
+        }
+
+        /// <summary>
+        /// The ten serial digits of a getDriveLetter entry, two spaces after the device name.
+        /// </summary>
+        private static string SerialOf(string entry, string typeDevice)
+        {
+            return entry.Substring(entry.LastIndexOf(typeDevice) + typeDevice.Length + 2, 10);
+        }
+
+        // finding a path to the device. Drives are known by their volume label; where drives have
+        // no labels (Mono), the label is the mount path and its last folder stands for the label.
         private string getDriveLetter(string typeDevice)
         {
             List<string> DeviceList = new List<string>();
@@ -193,7 +209,7 @@ namespace BelleRio
                                 DriveInfo di = new DriveInfo(last_char);
                                 // The volume label must match exactly, including the three spaces
                                 // before "B". It marks a device running backup firmware.
-                                if (di.VolumeLabel == "AE_DISK   B")
+                                if (Path.GetFileName(di.VolumeLabel) == "AE_DISK   B")
                                 {
                                     // This only changes the entry when the model text contains
                                     // "USB Device". The "Backup Firmware" text is what
@@ -240,10 +256,10 @@ namespace BelleRio
                                 {
                                     // Only drives labelled "AE_DISK" or "AE_DISK   B" are listed;
                                     // any other label adds nothing.
-                                    if (drive.VolumeLabel == "AE_DISK")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + 
                                             " N/A        USB Device");
-                                    if (drive.VolumeLabel == "AE_DISK   B")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK   B")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + 
                                             " N/A        Backup Firmware");
                                 }
@@ -255,20 +271,20 @@ namespace BelleRio
                                     // "D10" zero-pads the serial to 10 digits, so 513 becomes
                                     // "0000000513". That keeps the fixed-width Substring in
                                     // startVersionGPS valid.
-                                    if (drive.VolumeLabel == "AE_DISK")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " +
                                             fileSettings.SerialNumberFromHeader.ToString("D10") + " USB Device");
-                                    if (drive.VolumeLabel == "AE_DISK   B")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK   B")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " +
                                             fileSettings.SerialNumberFromHeader.ToString("D10") + " Backup Firmware");
                                 }
                             }
                             else
                             {
-                                if (drive.VolumeLabel == "AE_DISK")
+                                if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK")
                                     DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " +
                                         fileSettings.SerialNumberFromSettings.ToString("D10") + " USB Device");
-                                if (drive.VolumeLabel == "AE_DISK   B")
+                                if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK   B")
                                     DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " + 
                                         fileSettings.SerialNumberFromSettings.ToString("D10") + " Backup Firmware");
                             }
@@ -288,29 +304,29 @@ namespace BelleRio
 
                                 if (fileNames.Length == 0)
                                 {
-                                    if (drive.VolumeLabel == "AE_DISK")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + " N/A        USB Device");
-                                    if (drive.VolumeLabel == "AE_DISK   B")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK   B")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + " N/A        Backup Firmware");
                                 }
                                 else
                                 {
                                     fileSettings = new GPS_Parser(fileNames[0], "Serial Number");
 
-                                    if (drive.VolumeLabel == "AE_DISK")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " +
                                             fileSettings.SerialNumberFromHeader.ToString("D10") + " USB Device");
-                                    if (drive.VolumeLabel == "AE_DISK   B")
+                                    if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK   B")
                                         DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " +
                                             fileSettings.SerialNumberFromHeader.ToString("D10") + " Backup Firmware");
                                 }
                             }
                             else
                             {
-                                if (drive.VolumeLabel == "AE_DISK")
+                                if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK")
                                     DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " +
                                         fileSettings.SerialNumberFromSettings.ToString("D10") + " USB Device");
-                                if (drive.VolumeLabel == "AE_DISK   B")
+                                if (Path.GetFileName(drive.VolumeLabel) == "AE_DISK   B")
                                     DeviceList.Add(drive.Name.Replace("\\", " ") + typeDevice + "  " +
                                         fileSettings.SerialNumberFromSettings.ToString("D10") + " Backup Firmware");
                             }
