@@ -5,17 +5,9 @@ namespace CefSharp
 {
     public static class Cef
     {
-        public static bool IsInitialized { get; private set; }
-
-        public static bool Initialize()
-        {
-            IsInitialized = true;
-            return true;
-        }
-
+        /// <summary>Ends the browser process; the stand-in has none.</summary>
         public static void Shutdown()
         {
-            IsInitialized = false;
         }
     }
 
@@ -27,7 +19,5 @@ namespace CefSharp
 
     public class FrameLoadEndEventArgs : EventArgs
     {
-        public FrameLoadEndEventArgs(string url) { Url = url; }
-        public string Url { get; private set; }
     }
 }

@@ -11,10 +11,7 @@ namespace Facebook
     {
         public FacebookClient(string accessToken)
         {
-            AccessToken = accessToken;
         }
-
-        public string AccessToken { get; private set; }
 
         public object Post(string path, object parameters)
         {
@@ -27,11 +24,9 @@ namespace Facebook
     {
         public string ContentType { get; set; }
         public string FileName { get; set; }
-        public Stream Value { get; private set; }
-
+        /// <summary>The picture to send; the stand-in sends nothing.</summary>
         public FacebookMediaStream SetValue(Stream value)
         {
-            Value = value;
             return this;
         }
     }

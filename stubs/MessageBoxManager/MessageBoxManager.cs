@@ -6,10 +6,9 @@ namespace System.Windows.Forms
     {
         public static string Yes = "&Yes";
         public static string No = "&No";
-        public static bool IsRegistered { get; private set; }
 
-        public static void Register() { IsRegistered = true; }
+        public static void Register() { }
 
-        public static void Unregister() { IsRegistered = false; }
+        public static void Unregister() { }
     }
 }
