@@ -105,6 +105,11 @@ namespace BelleRio
         private void AutorizeFB_FormClosed(object sender, FormClosedEventArgs e)
         {
             //remove all cookies (some remaining despite webbrowser was closed)
+            // Mono has no Cookies folder (its path is empty), so there is nothing to remove there.
+            if (Environment.GetFolderPath(Environment.SpecialFolder.Cookies) == string.Empty)
+            {
+                return;
+            }
             string[] oldies = System.IO.Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Cookies));
             // Deletes every file in the user's Cookies folder, not only Facebook's. Files that
             // cannot be deleted are counted and skipped.

@@ -678,7 +678,10 @@ namespace BelleRio
           {
             try
             {
-              System.IO.File.Copy(System.IO.Path.Combine(destinationLoca, Enum.GetName(typeof(LANGUAGE), i) + ".mb"), System.IO.Path.Combine(destinationLoca, "backup_loc.mb"));
+              // A language not installed yet has no file to back up here, nor to put back below if the
+              // download fails; it is fetched all the same.
+              if (System.IO.File.Exists(System.IO.Path.Combine(destinationLoca, Enum.GetName(typeof(LANGUAGE), i) + ".mb")))
+                System.IO.File.Copy(System.IO.Path.Combine(destinationLoca, Enum.GetName(typeof(LANGUAGE), i) + ".mb"), System.IO.Path.Combine(destinationLoca, "backup_loc.mb"));
 
               client.DownloadFile(new System.Uri("http://www.vendor.example/download/afm/" + Enum.GetName(typeof(LANGUAGE), i) + ".mb", UriKind.Absolute), System.IO.Path.Combine(m_comAppPath, Enum.GetName(typeof(LANGUAGE), i) + ".mb"));
 
@@ -704,7 +707,8 @@ namespace BelleRio
                 System.IO.File.Delete(System.IO.Path.Combine(destinationLoca, Enum.GetName(typeof(LANGUAGE), i) + ".mb"));
               }
 
-              System.IO.File.Copy(System.IO.Path.Combine(destinationLoca, "backup_loc.mb"), System.IO.Path.Combine(destinationLoca, Enum.GetName(typeof(LANGUAGE), i) + ".mb"));
+              if (System.IO.File.Exists(System.IO.Path.Combine(destinationLoca, "backup_loc.mb")))
+                System.IO.File.Copy(System.IO.Path.Combine(destinationLoca, "backup_loc.mb"), System.IO.Path.Combine(destinationLoca, Enum.GetName(typeof(LANGUAGE), i) + ".mb"));
 
               if (System.IO.File.Exists(System.IO.Path.Combine(destinationLoca, "backup_loc.mb")))
               {

@@ -1,0 +1,1 @@
+Stand-in firmware AltisGps 2.6 (www.vendor.example)

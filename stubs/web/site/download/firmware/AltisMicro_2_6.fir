@@ -1,0 +1,1 @@
+Stand-in firmware AltisMicro 2.6 (www.vendor.example)

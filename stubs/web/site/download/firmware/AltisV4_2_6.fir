@@ -1,0 +1,1 @@
+Stand-in firmware AltisV4 2.6 (www.vendor.example)
