@@ -19,5 +19,7 @@ namespace CefSharp
 
     public class FrameLoadEndEventArgs : EventArgs
     {
+        public FrameLoadEndEventArgs(string url) { Url = url; }
+        public string Url { get; private set; }
     }
 }

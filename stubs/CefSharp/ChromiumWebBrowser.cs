@@ -43,7 +43,7 @@ namespace CefSharp.WinForms
             Invalidate();
             if (FrameLoadEnd != null)
             {
-                FrameLoadEnd(this, new FrameLoadEndEventArgs());
+                FrameLoadEnd(this, new FrameLoadEndEventArgs(url));
             }
         }
 
