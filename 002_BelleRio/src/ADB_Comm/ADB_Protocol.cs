@@ -130,6 +130,12 @@ namespace ADB_Comm
                     m_serialPort.DiscardInBuffer();
                     //Assign function´s handle
                     m_serialPort.DataReceived += m_serialPort_DataReceived;
+                    // Mono never raises DataReceived, so there a background thread polls the port
+                    // and calls the same handler until the port is closed.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        new System.Threading.Thread(PollPort) { IsBackground = true }.Start();
+                    }
                     // Indicate, that port is opened
                     m_isOpen = true;
                 }
@@ -966,6 +972,29 @@ namespace ADB_Comm
                 // back to the frame parser.
                 if (m_receivedDataLength >= m_expectedDataLength)
                     m_recevingMeasuredData = false;
+            }
+        }
+
+        /// <summary>
+        /// Stands in for DataReceived under Mono. It ends when the port is closed or disposed
+        /// (InvalidOperationException) or the line fails (IOException).
+        /// </summary>
+        private void PollPort()
+        {
+            try
+            {
+                while (m_serialPort.IsOpen)
+                {
+                    if (m_serialPort.BytesToRead > 0)
+                        m_serialPort_DataReceived(m_serialPort, null);
+                    System.Threading.Thread.Sleep(1);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            catch (IOException)
+            {
             }
         }
 

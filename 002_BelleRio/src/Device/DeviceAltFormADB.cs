@@ -760,7 +760,9 @@ namespace BelleRio.Device
 
                 m_measuredDataTimeout = false;
                 // After a timeout the device is reconnected through ConnectToDevice, and no data
-                // is passed to the main window.
+                // is passed to the main window. The protocol leaves its receive mode first, or the
+                // reconnect replies would be taken as more measured data.
+                m_adbProtocol.ReceivingMode = false;
                 ConnectToDevice();
                 return;
             }
