@@ -87,6 +87,7 @@ def main():
 
     master, slave = pty.openpty()
     tty.setraw(slave)
+    os.chmod(os.ttyname(slave), 0o666)  # the program need not run as root
     if os.path.lexists(args.link):
         os.remove(args.link)
     os.symlink(os.ttyname(slave), args.link)

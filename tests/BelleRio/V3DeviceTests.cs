@@ -115,6 +115,7 @@ namespace BelleRio.Tests
         {
             var saved = typeof(ConfigFile.SettingsContainer).GetFields().ToDictionary(f => f, f => f.GetValue(null));
             Exception failure = null;
+            bool ran = false;
             try
             {
                 using (var main = Support.MainWindow())
@@ -129,10 +130,10 @@ namespace BelleRio.Tests
                             ui.Forms["DeviceAltFormADB"] = run;
                             return;
                         }
+                        ran = true;
                         try
                         {
-                            Assert.NotNull(job);
-                            job(main, (DeviceAltFormADB)f, ui);
+                            if (job != null) job(main, (DeviceAltFormADB)f, ui);
                         }
                         catch (Exception e)
                         {
@@ -144,6 +145,7 @@ namespace BelleRio.Tests
                     ui.Forms["DeviceAltFormADB"] = run;
                     Support.Call(main, "deviceToolStripMenuItem_Click", main, EventArgs.Empty);
                     if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+                    Assert.True(ran == (job != null), (ran ? "the form stayed open: " : "the form closed: ") + string.Join(" | ", ui.Messages));
                     return ui.Messages;
                 }
             }
