@@ -28,10 +28,7 @@ namespace BelleRio
             InitializeComponent();
             m_loc = loc;
             m_parent = parent;
-            // UpdateTextInControls would set the browser's Text, which a WebBrowser refuses
-            // (NotSupportedException), so the two texts are translated here.
-            Text = m_loc.GetLocalizedText("News", true);
-            checkBoxNotShowAgain.Text = m_loc.GetLocalizedText("Do not show again", true);
+            m_loc.UpdateTextInControls(this, true, true);
 
             // The check box sits under the page; the form sizes itself around both.
             webBrowserAd.Size = new Size(width, height);
