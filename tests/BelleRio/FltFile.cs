@@ -39,11 +39,12 @@ namespace BelleRio.Tests
                 if (i == markerAt)
                 {
                     // A marker is a record of its own after the sample: the marker bit, the
-                    // sample's readings, then type (motor switch on), time in ms and value.
+                    // sample's readings, then type (motor switch on), time in ms (half a sample
+                    // after it) and value.
                     payload.AddRange(Pressure(PressureFor(altitudes[i]), true));
                     payload.Add(20);
                     payload.Add(1);
-                    payload.AddRange(BitConverter.GetBytes(i * 1000));
+                    payload.AddRange(BitConverter.GetBytes(i * 1000 + 500));
                     payload.AddRange(new byte[2]);
                 }
             }
