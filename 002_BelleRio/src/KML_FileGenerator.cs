@@ -457,7 +457,7 @@ namespace BelleRio
                         if (Math.Abs(m_GPSrecord.GetLongitudeAt(t_i + diffSampleForPlaneMark) - m_GPSrecord.GetLongitudeAt(t_i - diffSampleForPlaneMark)) > 0.001 ||
                             Math.Abs(m_GPSrecord.GetLatitudeAt(i + diffSampleForPlaneMark) - m_GPSrecord.GetLatitudeAt(t_i - diffSampleForPlaneMark)) > 0.001) {
                             if (m_aeroMark && m_GPSrecord.ShowSample(t_i))
-                                CreatePlane(upper_limit, lower_limit, sumLati, sumLong, t_i);
+                                CreatePlane(Math.Min(upper_limit, m_GPSrecord.Samples.Count - 1), Math.Max(lower_limit, 0), sumLati, sumLong, t_i);
                             // The next mark can come only after diffSampleForPlaneMark more
                             // samples. This spacing advances even when the mark itself is hidden.
                             c = t_i + diffSampleForPlaneMark;

@@ -241,7 +241,7 @@ namespace BelleRio {
                     m_actualOpenedFile = "new_record.afr";
                 }
 
-                if (DeviceType == DEVICE.ALTIS_GPS) {
+                if (DeviceType == DEVICE.ALTIS_GPS && m_currentRecords.Count > 0) {
                     if (!mainTabControlMain.Contains(mainTabPageGoogleEarth)) {
                         if (!ConfigFile.SettingsContainer.GE) {
                             m_nodeJsProcess.startServer();
@@ -291,6 +291,8 @@ namespace BelleRio {
                         }
                     }
                 }
+                else
+                    m_flightIndex = -1;
 
                 UpdateText();
                 UpdateForm();
@@ -490,7 +492,7 @@ namespace BelleRio {
                 m_actualOpenedFile = fileName;
                 m_recentFiles.Add(m_actualOpenedFile);
 
-                if (!mainTabControlMain.TabPages.Contains(mainTabPageGoogleEarth) && DeviceType == DEVICE.ALTIS_GPS) {
+                if (!mainTabControlMain.TabPages.Contains(mainTabPageGoogleEarth) && DeviceType == DEVICE.ALTIS_GPS && m_currentRecords.Count > 0) {
                     if (!ConfigFile.SettingsContainer.GE) {
                         m_nodeJsProcess.startServer();
                     }
@@ -526,6 +528,8 @@ namespace BelleRio {
                             webBrowserAddress(false, false);
                     }
                 }
+                else
+                    m_flightIndex = -1;
 
                 UpdateForm();
                 UpdateGraph();

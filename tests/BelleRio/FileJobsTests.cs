@@ -144,6 +144,25 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void FileThatIsNotAFlightLeavesAnEmptyWorkspace()
+        {
+            string dir = Support.ScratchFolder();
+            string text = Path.Combine(dir, "FLT00009.dat");
+            File.WriteAllText(text, "not a flight\n");
+            using (var form = new mainForm(Flt(dir), Support.LocalizationFolder))
+            using (var ui = new Ui(text, Flt(dir, "FLT00002.dat")))
+            {
+                Support.Call(form, "openToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.StartsWith("Flight does not contain essential information!", ui.Messages.Single());
+                Assert.Empty(Records(form));
+                Assert.Equal("Record", Title(form));
+
+                Support.Call(form, "openToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.Equal("Flight #2", Title(form));
+            }
+        }
+
+        [Fact]
         public void DroppedFlightFilesOpenTogether()
         {
             string dir = Support.ScratchFolder();

@@ -27,6 +27,7 @@ namespace BelleRio.Tests
     ///   bits 0-1 &lt;&lt; 6, b9-b11 = latitude bits 2-25 (1/250000 degree + 90).
     ///   The parser takes pressure bits 0-1 from b0 bits 6-7, which are longitude bits 1-2, so the
     ///   pressure is rounded to the nearest value whose bits 0-1 equal them (within 2 Pa).
+    /// The track moves east by longitudeStep degrees a sample.
     /// Heights come back within about 0.2 m. A speed over 5 km/h in the first two samples makes
     /// GPS_Record move the height zero to the lowest (filtered) sample.
     /// </summary>
@@ -34,7 +35,7 @@ namespace BelleRio.Tests
     {
         const int ZeroPressure = 101325;
 
-        public static void Write(string path, DateTime start, double[] heights, double latitude, double longitude, double speedKmh, int markerAt = -1, uint serial = 0x00000105)
+        public static void Write(string path, DateTime start, double[] heights, double latitude, double longitude, double speedKmh, int markerAt = -1, uint serial = 0x00000105, double longitudeStep = 0)
         {
             var data = new List<byte>();
             data.AddRange(Encoding.ASCII.GetBytes("GPS"));
@@ -46,7 +47,6 @@ namespace BelleRio.Tests
             data.AddRange(Encoding.ASCII.GetBytes("END"));
 
             data.AddRange(ClockFrame(start, false));
-            uint lon = (uint)Math.Round((longitude < 0 ? longitude + 360 : longitude) * 250000);
             uint lat = (uint)Math.Round((latitude + 90) * 250000);
             uint speed = (uint)Math.Round(speedKmh / 0.36);
             double zeroAltitude = Parser.CalculateAltitude9thOrderPolynomial(ZeroPressure);
@@ -56,6 +56,7 @@ namespace BelleRio.Tests
                 {
                     data.AddRange(ClockFrame(start.AddSeconds(i), true));
                 }
+                uint lon = (uint)Math.Round(((longitude < 0 ? longitude + 360 : longitude) + i * longitudeStep) * 250000);
                 uint pressure = Pressure(zeroAltitude + heights[i], (lon >> 1) & 3);
                 data.Add((byte)(0x06 | (lon & 7) << 5));
                 data.Add((byte)(lon >> 3));

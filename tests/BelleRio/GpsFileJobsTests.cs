@@ -60,6 +60,21 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void FlightMovingToItsLastSampleOpensWithPlaneMarks()
+        {
+            string dir = Support.ScratchFolder();
+            string path = Path.Combine(dir, "GPS00002.dat"), kml = Path.Combine(dir, "moving.kml");
+            GpsFile.Write(path, new DateTime(2024, 5, 1, 10, 0, 0), new double[30], 48.3, 18.1, 40, longitudeStep: 0.0005);
+            using (new Ui(kml))
+            using (var form = new mainForm(path, Support.LocalizationFolder))
+            {
+                Assert.Equal(30, Record(form).TotalSamples);
+                Support.Call(form, "kMLfileToolStripMenuItem_Click", form, EventArgs.Empty);
+            }
+            Assert.Contains("airports.png", File.ReadAllText(kml));
+        }
+
+        [Fact]
         public void KmlExportOfAnAltimeterFlightGetsTheCodesMessage()
         {
             string dir = Support.ScratchFolder();
