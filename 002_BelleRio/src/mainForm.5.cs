@@ -146,6 +146,7 @@ namespace BelleRio
                     m_markerIndex = -1;
                     TreeViewHelper.FillTreeView(m_currentRecords, obtenexTreeViewFT_Flights, m_deviceType == DeviceVersion.DEVICE.ALTIS_GPS);
 
+                    UpdateForm();
                     UpdateGraph();
                     m_bNeedsSave = true;
                 }

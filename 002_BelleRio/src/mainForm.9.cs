@@ -349,6 +349,9 @@ namespace BelleRio
         /// <param name="e">Event parameters</param>
         private void backgroundPictureToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Mono's menu item does not check on click when it has a submenu.
+            if (Type.GetType("Mono.Runtime") != null)
+                backgroundPictureToolStripMenuItem.Checked = !backgroundPictureToolStripMenuItem.Checked;
             // Checked is read after the click, so true means the user has just asked to show the
             // image.
             if (backgroundPictureToolStripMenuItem.Checked)

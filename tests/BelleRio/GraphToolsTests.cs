@@ -72,6 +72,57 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void DraggingABoxZoomsTheTimeAxisToIt()
+        {
+            string path = Path.Combine(Support.ScratchFolder(), "FLT00002.dat");
+            FltFile.Write(path, Enumerable.Range(0, 50).Select(i => (double)i).ToArray());
+            using (var form = new mainForm(path, Support.LocalizationFolder))
+            {
+                GraphPane pane = Graph(form).GraphPane;
+                var from = pane.GeneralTransform(10, 20, CoordType.AxisXYScale);
+                var to = pane.GeneralTransform(40, 30, CoordType.AxisXYScale);
+                Mouse(Graph(form), "OnMouseDown", from.X, from.Y);
+                Mouse(Graph(form), "OnMouseMove", (from.X + to.X) / 2, to.Y);
+                Mouse(Graph(form), "OnMouseMove", to.X, to.Y);
+                Mouse(Graph(form), "OnMouseUp", to.X, to.Y);
+
+                Assert.Equal(10, pane.XAxis.Scale.Min, 0.5);
+                Assert.Equal(40, pane.XAxis.Scale.Max, 0.5);
+            }
+        }
+
+        static void Mouse(Control control, string method, float x, float y)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });
+        }
+
+        [Fact]
+        public void SplitPartsShowTheirOwnExtremesAndRemoveShowsTheFlightLeft()
+        {
+            string path = Path.Combine(Support.ScratchFolder(), "FLT00003.dat");
+            FltFile.Write(path, new[] { 30, 40, 55, 77.5, 70, 60, 45, 32.5, 22.5, 25, 30 });
+            using (var form = new mainForm(path, Support.LocalizationFolder))
+            using (new Ui { Answer = DialogResult.Yes })
+            {
+                Func<string, double> panel = box => double.Parse(form.Controls.Find(box, true)[0].Text.Split(' ')[0]);
+                Mode(form, "toolStripButtonSplitFlight");
+                Click(form, 3);
+                Assert.Equal(30, panel("textBoxMinAlt"), 0.2);
+                Assert.Equal(77.5, panel("textBoxMaxAlt"), 0.2);
+
+                Raise(Tree(form), "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(Tree(form).Nodes[1], MouseButtons.Right, 1, 0, 0));
+                Assert.Equal(22.5, panel("textBoxMinAlt"), 0.2);
+                Assert.Equal(77.5, panel("textBoxMaxAlt"), 0.2);
+                Assert.Equal(7, panel("textBoxFlightLength"), 0.2);
+
+                Support.Call(form, "RemoveFlight");
+                Assert.Equal(3, panel("textBoxFlightLength"), 0.2);
+                Assert.Equal(30, panel("textBoxMinAlt"), 0.2);
+            }
+        }
+
+        [Fact]
         public void SplitMakesTwoFlights()
         {
             using (var form = Opened())

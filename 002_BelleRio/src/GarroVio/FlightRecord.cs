@@ -2580,9 +2580,10 @@ namespace GarroVio
         /// <returns></returns>
         public System.Collections.Generic.List<FlightRecord> Split(int splitIndex, double splitTime)
         {
-            double minDiff = 0, maxDiff = 0;
-            double minAlt = 0, maxAlt = 0;
-            double maxTemp = 0, minTemp = 0;
+            // Each part's extremes start at its first sample, index 0.
+            double minDiff = ((Sample)m_samples[0]).diff, maxDiff = minDiff;
+            double minAlt = ((Sample)m_samples[0]).altitude, maxAlt = minAlt;
+            double maxTemp = ((Sample)m_samples[0]).temperature, minTemp = maxTemp;
             bool F5Jmark = false;
 
             System.Collections.Generic.List<FlightRecord> rVal = new System.Collections.Generic.List<FlightRecord>();
@@ -2682,9 +2683,9 @@ namespace GarroVio
             record1.m_totalTimeInSec = (float)System.Math.Round(((Sample)record1.m_samples[record1.m_samples.Count - 1]).time, 2);
             rVal.Add(record1);
 
-            minDiff = 0; maxDiff = 0;
-            minAlt = 0; maxAlt = 0;
-            maxTemp = 0; minTemp = 0;
+            minDiff = maxDiff = ((Sample)m_samples[splitIndex]).diff;
+            minAlt = maxAlt = ((Sample)m_samples[splitIndex]).altitude;
+            maxTemp = minTemp = ((Sample)m_samples[splitIndex]).temperature;
             F5Jmark = false;
 
             record2 = new FlightRecord();
