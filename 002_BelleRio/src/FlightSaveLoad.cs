@@ -54,7 +54,7 @@ namespace BelleRio
                     s.WriteLine("Name=" + record.Name);
                     // CRLF is written as "\\--" so a note stays on one line. The loader turns it
                     // back into CRLF.
-                    s.WriteLine("Note=" + record.Note.Replace("\r\n", "\\--"));
+                    s.WriteLine("Note=" + record.Note.Replace("\r\n", "\\--").Replace("\n", "\\--"));
                     s.WriteLine("Firmware=" + record.FirmwareVersion);
                     s.WriteLine("DeviceVersion=" + record.DeviceVersion.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     s.WriteLine("SampleTimeInSec=" + record.SampleTimeInSec.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -169,7 +169,7 @@ namespace BelleRio
                         if (sample.mark)
                         {
                             s.WriteLine("MarkerName=" + sample.name);
-                            s.WriteLine("MarkerNote=" + sample.note.Replace("\r\n", "\\--"));
+                            s.WriteLine("MarkerNote=" + sample.note.Replace("\r\n", "\\--").Replace("\n", "\\--"));
                         }
                     }
 
@@ -204,7 +204,7 @@ namespace BelleRio
                         GPS_Record record = (GPS_Record)records[i];
                         s.WriteLine("GpsRecordStart");
                         s.WriteLine("Name=" + record.Name);
-                        s.WriteLine("Note=" + record.Note.Replace("\r\n", "\\--"));
+                        s.WriteLine("Note=" + record.Note.Replace("\r\n", "\\--").Replace("\n", "\\--"));
                         s.WriteLine("Firmware=" + record.FirmwareVersion);
                         s.WriteLine("DeviceVersion=" + record.DeviceVersion.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         s.WriteLine("SampleTimeInSec=" + record.SampleTimeInSec.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -278,7 +278,7 @@ namespace BelleRio
                             if (sample.mark)
                             {
                                 s.WriteLine("MarkerName=" + sample.name);
-                                s.WriteLine("MarkerNote=" + sample.note.Replace("\r\n", "\\--"));
+                                s.WriteLine("MarkerNote=" + sample.note.Replace("\r\n", "\\--").Replace("\n", "\\--"));
                             }
                         }
 
@@ -440,7 +440,7 @@ namespace BelleRio
                         if (gps)
                         {
                             if (marker[0] == "MarkerName") gpsTemSample.name = marker[1];
-                            if (marker[0] == "MarkerNote") { gpsTemSample.note = marker[1].Replace("\\--", "\r\n");
+                            if (marker[0] == "MarkerNote") { gpsTemSample.note = marker[1].Replace("\\--", Environment.NewLine);
                                 samples.Add(gpsTemSample);
                                 isMReadNow = false;
                             }
@@ -448,7 +448,7 @@ namespace BelleRio
                         else
                         {
                             if (marker[0] == "MarkerName") temSample.name = marker[1];
-                            if (marker[0] == "MarkerNote") { temSample.note = marker[1].Replace("\\--", "\r\n");
+                            if (marker[0] == "MarkerNote") { temSample.note = marker[1].Replace("\\--", Environment.NewLine);
                                 samples.Add(temSample);
                                 isMReadNow = false;
                             }
@@ -520,7 +520,7 @@ namespace BelleRio
                         String[] parsedLine = line.Split('=');
                         // This reverses the "\\--" escape used when saving, so notes that span
                         // several lines come back with CRLF breaks.
-                        note = parsedLine[1].Replace("\\--", "\r\n"); ;
+                        note = parsedLine[1].Replace("\\--", Environment.NewLine); ;
                     }
                     else if (line.StartsWith("PilotName="))
                     {

@@ -343,6 +343,9 @@ namespace BelleRio
             for (int i = 0; i < labels.Length; i++)
             {
                 labels[i].Text = m_recentFiles.GetFileAt(i) == string.Empty ? "..." : m_recentFiles.GetFileAt(i);
+                // Mono draws no text at all in a label its maximum height cuts, and its font needs 17 px.
+                if (Type.GetType("Mono.Runtime") != null)
+                    labels[i].MaximumSize = new System.Drawing.Size(labels[i].MaximumSize.Width, 0);
             }
         }
 

@@ -330,6 +330,10 @@ namespace BelleRio
             try
             {
                 // Every exception from the EMF save is reported as an access-denied message.
+                // Mono's libgdiplus records no EMF; its failure would end the program later, on
+                // the finalizer thread, so under Mono the save is not tried.
+                if (Type.GetType("Mono.Runtime") != null)
+                    throw new NotSupportedException();
                 zedGraphControlGraph.SaveAsEmf();
             }
             catch (System.Exception)

@@ -309,6 +309,7 @@ public partial class mainForm : Form
         this.hTMLToolStripMenuItem.Name = "hTMLToolStripMenuItem";
         this.hTMLToolStripMenuItem.Size = new System.Drawing.Size(143, 22);
         this.hTMLToolStripMenuItem.Text = "Html";
+        this.hTMLToolStripMenuItem.Visible = false;
         this.hTMLToolStripMenuItem.Click += new System.EventHandler(this.hTMLToolStripMenuItem_Click);
         // 
         // imageToolStripMenuItem

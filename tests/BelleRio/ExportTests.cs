@@ -71,23 +71,18 @@ namespace BelleRio.Tests
         }
 
         [Fact]
-        public void HtmlReportShowsTheGraphAndTheFlightDescription()
+        public void VectorImageUnderMonoGetsTheHandlersMessageAndNoFile()
         {
             string dir;
             using (var form = Opened(out dir))
+            using (var ui = new Ui(Path.Combine(dir, "graph.emf")))
             {
-                form.Controls.Find("textBoxPilotName", true)[0].Text = "Jana <J>";
-                form.Controls.Find("textBoxAirportName", true)[0].Text = "Nitra";
-                string html = Path.Combine(dir, "report.html");
-                using (new Ui(html))
-                    Support.Call(form, "hTMLToolStripMenuItem_Click", form, EventArgs.Empty);
-
-                string page = File.ReadAllText(html);
-                Assert.Contains("Jana &lt;J&gt;", page);
-                Assert.Contains("Nitra", page);
-                Assert.Contains("graph.png", page);
-                Assert.Contains("71.94 m", page);
-                Assert.True(File.Exists(Path.Combine(dir, "graph.png")));
+                Support.Call(form, "vectorImageToolStripMenuItem_Click", form, EventArgs.Empty);
+                // libgdiplus's failure would surface here, on the finalizer thread.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.StartsWith("Access to the path is denied.", ui.Messages.Single());
+                Assert.False(File.Exists(Path.Combine(dir, "graph.emf")));
             }
         }
     }

@@ -54,7 +54,8 @@ namespace BelleRio.Tests
             using (var form = new mainForm(Flt(dir), Support.LocalizationFolder))
             {
                 Type(form, "textBoxPilotName", "Jana");
-                Type(form, "textBoxNote", "calm air");
+                // A note typed with Enter: Mono's text box ends its lines with "\n".
+                Type(form, "textBoxNote", "calm air\nthermals");
                 Support.Call(form, "SaveFile");
                 Assert.False(Support.Field<bool>(form, "m_bNeedsSave"));
                 var saved = (FlightRecord)Records(form)[0];
@@ -65,7 +66,7 @@ namespace BelleRio.Tests
 
                 var loaded = (FlightRecord)Records(form).Cast<object>().Single();
                 Assert.Equal("Jana", loaded.PilotName);
-                Assert.Equal("calm air", loaded.Note);
+                Assert.Equal("calm air\nthermals", loaded.Note);
                 Assert.Equal(saved.Name, loaded.Name);
                 Assert.Equal(saved.TotalSamples, loaded.TotalSamples);
                 for (int i = 0; i < saved.TotalSamples; i++)
