@@ -52,8 +52,8 @@ namespace BelleRio
                     GarroVio.FlightRecord record = (GarroVio.FlightRecord)records[i];
                     s.WriteLine("RecordStart");
                     s.WriteLine("Name=" + record.Name);
-                    // CRLF is written as "\\--" so a note stays on one line. The loader turns it
-                    // back into CRLF.
+                    // A line break (CRLF, or LF from Mono's text box) is written as "\\--" so a
+                    // note stays on one line. The loader turns it back into the system's line break.
                     s.WriteLine("Note=" + record.Note.Replace("\r\n", "\\--").Replace("\n", "\\--"));
                     s.WriteLine("Firmware=" + record.FirmwareVersion);
                     s.WriteLine("DeviceVersion=" + record.DeviceVersion.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -519,7 +519,7 @@ namespace BelleRio
                     {
                         String[] parsedLine = line.Split('=');
                         // This reverses the "\\--" escape used when saving, so notes that span
-                        // several lines come back with CRLF breaks.
+                        // several lines come back with the system's line breaks.
                         note = parsedLine[1].Replace("\\--", Environment.NewLine); ;
                     }
                     else if (line.StartsWith("PilotName="))
