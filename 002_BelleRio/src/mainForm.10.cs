@@ -506,6 +506,15 @@ namespace BelleRio {
                     mainTabControlMain.SelectTab(mainTabPageGoogleEarth);
                     mainTabControlMain.SelectTab(tabPageSaver);
                 }
+                else if (m_currentRecords.Count == 0 && mainTabControlMain.TabPages.Contains(mainTabPageGoogleEarth)) {
+                    if (!ConfigFile.SettingsContainer.GE) {
+                        m_nodeJsProcess.killServer();
+                    }
+
+                    mainTabControlMain.TabPages.Remove(mainTabPageGoogleEarth);
+                    toolStripSeparator15.Visible = false;
+                    showFeatureGPSToolStripMenuItem.Visible = false;
+                }
 
                 mainTabControlMain.SelectedTab = mainTabPageGraph;
 

@@ -164,6 +164,29 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void RecentGpsFileThatIsNotAFlightTakesDownTheMapOfTheFlightShown()
+        {
+            string dir = Support.ScratchFolder();
+            string gps = Path.Combine(dir, "GPS00001.dat"), text = Path.Combine(dir, "GPS00009.dat");
+            GpsFile.Write(gps, new DateTime(2024, 5, 1, 10, 0, 0), Climb, 48.3, 18.1, 4);
+            File.WriteAllText(text, "not a flight\n");
+            using (var ui = new Ui())
+            using (var form = new mainForm(gps, Support.LocalizationFolder))
+            {
+                var tabs = (TabControl)form.Controls.Find("mainTabControlMain", true)[0];
+                var features = Support.Field<ToolStripMenuItem>(form, "showFeatureGPSToolStripMenuItem");
+                Assert.True(features.Available);
+                Support.Field<RecentFiles>(form, "m_recentFiles").Add(text);
+
+                Support.Call(form, "labelRW1_Click", form, EventArgs.Empty);
+                Assert.Empty(Records(form));
+                Assert.False(tabs.TabPages.ContainsKey("mainTabPageGoogleEarth"));
+                // Plane Marks and the other track toggles are reached only through this item.
+                Assert.False(features.Available);
+            }
+        }
+
+        [Fact]
         public void DroppedFlightFilesOpenTogether()
         {
             string dir = Support.ScratchFolder();
