@@ -170,7 +170,7 @@ namespace BelleRio.Tests
             string gps = Path.Combine(dir, "GPS00001.dat"), text = Path.Combine(dir, "GPS00009.dat");
             GpsFile.Write(gps, new DateTime(2024, 5, 1, 10, 0, 0), Climb, 48.3, 18.1, 4);
             File.WriteAllText(text, "not a flight\n");
-            using (var ui = new Ui())
+            using (new Ui())
             using (var form = new mainForm(gps, Support.LocalizationFolder))
             {
                 var tabs = (TabControl)form.Controls.Find("mainTabControlMain", true)[0];
