@@ -265,7 +265,6 @@ namespace BelleRio {
                             m_nodeJsProcess.killServer();
                         }
 
-                        toolStripContainerWebBrowser.ContentPanel.Controls.Remove(m_webBrowser);
                         mainTabControlMain.TabPages.Remove(mainTabPageGoogleEarth);
                         toolStripSeparator15.Visible = false;
                         showFeatureGPSToolStripMenuItem.Visible = false;
@@ -506,7 +505,7 @@ namespace BelleRio {
                     mainTabControlMain.SelectTab(mainTabPageGoogleEarth);
                     mainTabControlMain.SelectTab(tabPageSaver);
                 }
-                else if (m_currentRecords.Count == 0 && mainTabControlMain.TabPages.Contains(mainTabPageGoogleEarth)) {
+                else if ((m_currentRecords.Count == 0 || DeviceType != DEVICE.ALTIS_GPS) && mainTabControlMain.TabPages.Contains(mainTabPageGoogleEarth)) {
                     if (!ConfigFile.SettingsContainer.GE) {
                         m_nodeJsProcess.killServer();
                     }

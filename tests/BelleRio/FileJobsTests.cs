@@ -163,26 +163,60 @@ namespace BelleRio.Tests
             }
         }
 
-        [Fact]
-        public void RecentGpsFileThatIsNotAFlightTakesDownTheMapOfTheFlightShown()
+        [Theory]
+        [InlineData("GPS00009.dat", 0)]
+        [InlineData("FLT00001.dat", 1)]
+        public void RecentFileWithNoGpsFlightTakesDownTheMapOfTheFlightShown(string name, int records)
         {
             string dir = Support.ScratchFolder();
-            string gps = Path.Combine(dir, "GPS00001.dat"), text = Path.Combine(dir, "GPS00009.dat");
+            string gps = Path.Combine(dir, "GPS00001.dat"), other = Path.Combine(dir, name);
             GpsFile.Write(gps, new DateTime(2024, 5, 1, 10, 0, 0), Climb, 48.3, 18.1, 4);
-            File.WriteAllText(text, "not a flight\n");
+            if (records == 0) File.WriteAllText(other, "not a flight\n");
+            else Flt(dir, name);
             using (new Ui())
             using (var form = new mainForm(gps, Support.LocalizationFolder))
             {
                 var tabs = (TabControl)form.Controls.Find("mainTabControlMain", true)[0];
                 var features = Support.Field<ToolStripMenuItem>(form, "showFeatureGPSToolStripMenuItem");
                 Assert.True(features.Available);
-                Support.Field<RecentFiles>(form, "m_recentFiles").Add(text);
+                Support.Field<RecentFiles>(form, "m_recentFiles").Add(other);
 
                 Support.Call(form, "labelRW1_Click", form, EventArgs.Empty);
-                Assert.Empty(Records(form));
+                Assert.Equal(records, Records(form).Count);
                 Assert.False(tabs.TabPages.ContainsKey("mainTabPageGoogleEarth"));
                 // Plane Marks and the other track toggles are reached only through this item.
                 Assert.False(features.Available);
+            }
+        }
+
+        [Fact]
+        public void CesiumMapOfARecentGpsFileHasItsBrowserAfterFileOpenTookItDown()
+        {
+            bool ge = ConfigFile.SettingsContainer.GE;
+            NetworkTests.CopyMapServer();
+            string dir = Support.ScratchFolder();
+            File.WriteAllText(Path.Combine(dir, "config.alc"), "GE=false\n");
+            string gps = Path.Combine(dir, "GPS00001.dat");
+            GpsFile.Write(gps, new DateTime(2024, 5, 1, 10, 0, 0), Climb, 48.3, 18.1, 4);
+            mainForm form;
+            using (new Ui())
+                form = new mainForm(gps, Support.LocalizationFolder);
+            try
+            {
+                NodeJS node = Support.Field<NodeJS>(form, "m_nodeJsProcess");
+                NetworkTests.WaitFor(() => Support.Field<object>(node, "m_status").ToString() == "PORT_CONNECTED");
+                using (new Ui(Flt(dir)))
+                    Support.Call(form, "openToolStripMenuItem_Click", form, EventArgs.Empty);
+                Support.Call(form, "labelRW1_Click", form, EventArgs.Empty);
+
+                Assert.True(Support.Field<TabControl>(form, "mainTabControlMain").TabPages.ContainsKey("mainTabPageGoogleEarth"));
+                var panel = Support.Field<ToolStripContainer>(form, "toolStripContainerWebBrowser").ContentPanel;
+                Assert.Contains(Support.Field<Control>(form, "m_webBrowser"), panel.Controls.Cast<Control>());
+            }
+            finally
+            {
+                NetworkTests.StopMapServer(form);
+                ConfigFile.SettingsContainer.GE = ge;
             }
         }
 

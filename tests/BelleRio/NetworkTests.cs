@@ -58,7 +58,7 @@ namespace BelleRio.Tests
     {
         static readonly string Site = Path.Combine(Support.Root, "stubs", "web", "site");
 
-        static readonly string ProgramFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "TalroRo", "BelleRio");
+        internal static readonly string ProgramFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "TalroRo", "BelleRio");
 
         /// <summary>The main window, with the program's folder (m_comAppPath) in the scratch folder.</summary>
         static mainForm Window(out string app)
@@ -69,7 +69,7 @@ namespace BelleRio.Tests
             return form;
         }
 
-        static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             DateTime until = DateTime.Now.AddSeconds(20);
             while (!done() && DateTime.Now < until)
@@ -166,12 +166,28 @@ namespace BelleRio.Tests
             }
         }
 
+        /// <summary>Puts the map server's script in the program's folder, as the install does.</summary>
+        internal static void CopyMapServer()
+        {
+            Directory.CreateDirectory(Path.Combine(ProgramFolder, "Cesium"));
+            File.Copy(Path.Combine(Support.Root, "002_BelleRio", "Cesium", "server.js"), Path.Combine(ProgramFolder, "Cesium", "server.js"), true);
+        }
+
+        /// <summary>Stops the window's node process, wherever its start has got to, and closes the window.</summary>
+        internal static void StopMapServer(mainForm form)
+        {
+            NodeJS node = Support.Field<NodeJS>(form, "m_nodeJsProcess");
+            Process process = Support.Field<Process>(node, "m_process");
+            if (process != null && !process.HasExited) process.Kill();
+            Support.Field<Thread>(node, "m_thread")?.Abort();
+            form.Dispose();
+        }
+
         [Fact]
         public void CesiumMapIsServedByNodeAndTheMapOptionsRewriteItsKml()
         {
             bool ge = ConfigFile.SettingsContainer.GE, wall = ConfigFile.ProgramSettings.showTrajectWall, pedestrian = ConfigFile.ProgramSettings.showPedestrianMode;
-            Directory.CreateDirectory(Path.Combine(ProgramFolder, "Cesium"));
-            File.Copy(Path.Combine(Support.Root, "002_BelleRio", "Cesium", "server.js"), Path.Combine(ProgramFolder, "Cesium", "server.js"), true);
+            CopyMapServer();
             string dir = Support.ScratchFolder();
             File.WriteAllText(Path.Combine(dir, "config.alc"), "GE=false\n");
             string gps = Path.Combine(dir, "GPS00311.dat");
@@ -201,14 +217,7 @@ namespace BelleRio.Tests
             }
             finally
             {
-                if (form != null)
-                {
-                    NodeJS node = Support.Field<NodeJS>(form, "m_nodeJsProcess");
-                    Process process = Support.Field<Process>(node, "m_process");
-                    if (process != null && !process.HasExited) process.Kill();
-                    Support.Field<Thread>(node, "m_thread")?.Abort();
-                    form.Dispose();
-                }
+                if (form != null) StopMapServer(form);
                 ConfigFile.SettingsContainer.GE = ge;
                 ConfigFile.ProgramSettings.showTrajectWall = wall;
                 ConfigFile.ProgramSettings.showPedestrianMode = pedestrian;
