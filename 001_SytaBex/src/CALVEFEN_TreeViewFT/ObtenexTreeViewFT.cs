@@ -114,6 +114,10 @@ namespace SytaBex.CALVEFEN_TreeViewFT
 
         private void treeViewStd_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
+            if (e.Label == null)
+            {
+                return;
+            }
             e.Node.Text = e.Label;
             if (e.Node.Parent == null) // parent node
             {
@@ -150,6 +154,8 @@ namespace SytaBex.CALVEFEN_TreeViewFT
                 {
                     this.treeViewStd.Nodes.RemoveAt(this.m_selectedParentNodeIndex);
                 }
+                this.m_selectedChildNodeIndex = -1;
+                this.m_selectedParentNodeIndex = -1;
                 this.treeViewStd.Refresh();
             }
         }//RemoveSelectedNode()
@@ -252,6 +258,8 @@ namespace SytaBex.CALVEFEN_TreeViewFT
         public void ClearAllNodes()
         {
             this.treeViewStd.Nodes.Clear();
+            this.m_selectedChildNodeIndex = -1;
+            this.m_selectedParentNodeIndex = -1;
         }//ClearAllNodes()
 
         /// <summary>
