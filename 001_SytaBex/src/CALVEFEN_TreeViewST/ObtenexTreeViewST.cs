@@ -41,7 +41,7 @@ namespace SytaBex.CALVEFEN_TreeViewST
         {
             if (n!= null)
             {
-                this.m_selectedNodeIndex = n.Index;
+                this.m_selectedNodeIndex = n.Parent == null ? n.Index : -1;
             }
         }//SetSelectedNodes()
 
@@ -93,6 +93,7 @@ namespace SytaBex.CALVEFEN_TreeViewST
         {
             // The label is copied into Text before notifying, so handlers already see the new
             // text.
+            if (e.Label == null) return;
             e.Node.Text = e.Label;
             if (SelectedNodeTextChanged != null)
             {
@@ -119,6 +120,7 @@ namespace SytaBex.CALVEFEN_TreeViewST
             if (this.m_selectedNodeIndex != -1)
             {
                 this.treeViewStd.Nodes.RemoveAt(this.m_selectedNodeIndex);
+                this.m_selectedNodeIndex = -1;
             }
         }//RemoveSelectedNode()
 
@@ -188,6 +190,7 @@ namespace SytaBex.CALVEFEN_TreeViewST
         public void ClearAllNodes()
         {
             this.treeViewStd.Nodes.Clear();
+            this.m_selectedNodeIndex = -1;
         }//ClearAllNodes()
         #endregion
 
