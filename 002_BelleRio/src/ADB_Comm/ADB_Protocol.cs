@@ -97,7 +97,7 @@ namespace ADB_Comm
         public ADB_Protocol(String portName, int baudRate, ADB_Type type, byte deviceAddress)
         {
             m_inputBuffer = new byte[c_maxPacketLength];
-            m_outputBuffer = new byte[c_maxPacketLength];
+            m_outputBuffer = new byte[2 * c_maxPacketLength];
 
             m_type = type;
 
@@ -204,7 +204,7 @@ namespace ADB_Comm
             for (int i = 0; i < buffer.Length; i++)
             {
                 //Buffer hadling
-                if (m_inputBufferPointer >= c_maxDataLength)
+                if (m_inputBufferPointer >= c_maxPacketLength)
                 {
                     m_inputBufferPointer = 0;
                     m_calculatedChecksum = 0;
@@ -366,16 +366,16 @@ namespace ADB_Comm
             m_outputBuffer[m_outputLength] = HEADER_CHAR;
             m_outputLength++;
 
-            m_outChecksum += m_outputBuffer[m_outputLength] = devAdd;
-            m_outputLength++;
+            m_outChecksum += devAdd;
+            ADB_PutEscaped(devAdd);
 
-            m_outChecksum += m_outputBuffer[m_outputLength] = messageID;
-            m_outputLength++;
+            m_outChecksum += messageID;
+            ADB_PutEscaped(messageID);
 
             // The checksum is the one's complement of the byte sum of address and ID. Example:
             // address 1 and ID 2 give ~3 = 0xFC.
-            m_outputBuffer[m_outputLength] = m_outChecksum = (byte)~m_outChecksum;
-            m_outputLength++;
+            m_outChecksum = (byte)~m_outChecksum;
+            ADB_PutEscaped(m_outChecksum);
 
             m_outputBuffer[m_outputLength] = END_CHAR;
             m_outputLength++;
@@ -383,6 +383,19 @@ namespace ADB_Comm
             m_serialPort.Write(m_outputBuffer, 0, m_outputLength);
         }
 
+
+        //Writes one byte to the output buffer, escaped when it equals a control value
+        private void ADB_PutEscaped(byte value)
+        {
+            if (value == BIT_STUFFING_CHAR || value == HEADER_CHAR || value == END_CHAR || value == READ_MEASURED_DATA_CHAR)
+            {
+                m_outputBuffer[m_outputLength] = BIT_STUFFING_CHAR;
+                m_outputLength++;
+                value = (byte)(value ^ 0x60);
+            }
+            m_outputBuffer[m_outputLength] = value;
+            m_outputLength++;
+        }
 
         //Function sends data specified by length
         public void ADB_SendArray(byte devAdd, byte messageID, byte[] dataToSend, byte length)
@@ -536,7 +549,7 @@ namespace ADB_Comm
 
                 m_outChecksum += dataToSend;
 
-                m_outChecksum += m_outputBuffer[m_outputLength] = (byte)(dataToSend ^ 0x60);
+                m_outputBuffer[m_outputLength] = (byte)(dataToSend ^ 0x60);
                 m_outputLength++;
             }
             else
@@ -632,7 +645,7 @@ namespace ADB_Comm
 
                 m_outChecksum += (byte)(dataToSend >> 8);
 
-                m_outChecksum += m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 8) ^ 0x60);
+                m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 8) ^ 0x60);
                 m_outputLength++;
             }
             else
@@ -652,7 +665,7 @@ namespace ADB_Comm
 
                 m_outChecksum += (byte)dataToSend;
 
-                m_outChecksum += m_outputBuffer[m_outputLength] = (byte)((byte)dataToSend ^ 0x60);
+                m_outputBuffer[m_outputLength] = (byte)((byte)dataToSend ^ 0x60);
                 m_outputLength++;
             }
             else
@@ -748,7 +761,7 @@ namespace ADB_Comm
 
                 m_outChecksum += (byte)(dataToSend >> 24);
 
-                m_outChecksum += m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 24) ^ 0x60);
+                m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 24) ^ 0x60);
                 m_outputLength++;
             }
             else
@@ -768,7 +781,7 @@ namespace ADB_Comm
 
                 m_outChecksum += (byte)(dataToSend >> 16);
 
-                m_outChecksum += m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 16) ^ 0x60);
+                m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 16) ^ 0x60);
                 m_outputLength++;
             }
             else
@@ -788,7 +801,7 @@ namespace ADB_Comm
 
                 m_outChecksum += (byte)(dataToSend >> 8);
 
-                m_outChecksum += m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 8) ^ 0x60);
+                m_outputBuffer[m_outputLength] = (byte)((byte)(dataToSend >> 8) ^ 0x60);
                 m_outputLength++;
             }
             else
@@ -808,7 +821,7 @@ namespace ADB_Comm
 
                 m_outChecksum += (byte)dataToSend;
 
-                m_outChecksum += m_outputBuffer[m_outputLength] = (byte)((byte)dataToSend ^ 0x60);
+                m_outputBuffer[m_outputLength] = (byte)((byte)dataToSend ^ 0x60);
                 m_outputLength++;
             }
             else
