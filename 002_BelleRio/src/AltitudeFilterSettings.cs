@@ -29,9 +29,9 @@ namespace BelleRio
             
             //set altitude filter value
             m_altitudeFilterValue=altitudeFilterValue;
-            // Clamp to 0..100 before handing the value to the track bar.
-            if(m_altitudeFilterValue<0) m_altitudeFilterValue=0;
-            if(m_altitudeFilterValue>100) m_altitudeFilterValue=100;
+            // Clamp to the track bar's range before handing the value to the track bar.
+            if(m_altitudeFilterValue<trackBarAltitudeFilterValue.Minimum) m_altitudeFilterValue=trackBarAltitudeFilterValue.Minimum;
+            if(m_altitudeFilterValue>trackBarAltitudeFilterValue.Maximum) m_altitudeFilterValue=trackBarAltitudeFilterValue.Maximum;
             // If this differs from the track bar's current value, ValueChanged fires here, so
             // opening the form already applies the filter and saves it to the settings.
             trackBarAltitudeFilterValue.Value=m_altitudeFilterValue;
