@@ -834,7 +834,10 @@ namespace BelleRio.Device
 
         private void EraseMemory()
         {
-            ConnectToDevice();
+            if (ConnectToDevice() == false)
+            {
+                return;
+            }
             // A display of "0%" skips the prompt and the erase. After a successful erase, the
             // memory pointer is read again so the usage display is refreshed.
             if (textBoxMemoryUsage.Text != "0%")
@@ -998,7 +1001,7 @@ namespace BelleRio.Device
                     {
                         if (checkBoxAltitudeSwitch.Checked)
                         {
-                            numericUpDownSwitchTime.Value = (decimal)ConfigFile.SettingsContainer.switchTime;
+                            numericUpDownSwitchAltitude.Value = GetCorrectAltitudeUnit(ConfigFile.SettingsContainer.switchAltitude);
                             numericUpDownSwitchAltitude.Enabled = true;
                         }
                         else
