@@ -548,6 +548,15 @@ namespace BelleRio
 
                             //Set new state
                             m_stateUpdate = STATE_UPDATE.COPY_FILE;
+                            //Take source from the checked radio button
+                            if (radioButtonList.Checked && comboBoxFirmwares.SelectedIndex >= 0)
+                            {
+                                m_sourcePath = Path.Combine(m_firmwarePath, comboBoxFirmwares.Items[comboBoxFirmwares.SelectedIndex].ToString() + ".fir");
+                            }
+                            else if (radioButtonFile.Checked)
+                            {
+                                m_sourcePath = this.textBoxFirmwarePath.Text;
+                            }
                             //Start copy thread 
                             Thread th = new Thread(CopyThreadFunction);
                             // This is a foreground thread, so the process does not exit before the
@@ -1028,7 +1037,7 @@ namespace BelleRio
         private void textBoxFirmwarePath_TextChanged(object sender, EventArgs e)
         {
             // m_sourcePath holds whichever source changed last, this text box or the combo box.
-            // The radio buttons only enable controls and do not choose between the two.
+            // When the copy starts, the checked radio button chooses between the two.
             m_sourcePath = this.textBoxFirmwarePath.Text;
         }
 
