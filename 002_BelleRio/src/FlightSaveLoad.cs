@@ -434,9 +434,9 @@ namespace BelleRio
                     if (isMReadNow)
                     {
 
-                        // A marker name or note that contains '=' is cut off at the first '=',
-                        // because only marker[1] is kept.
-                        String[] marker = line.Split('=');
+                        // Only the first '=' separates the key, so a marker name or note may
+                        // itself contain '='.
+                        String[] marker = line.Split(new char[] { '=' }, 2);
                         if (gps)
                         {
                             if (marker[0] == "MarkerName") gpsTemSample.name = marker[1];
@@ -512,24 +512,24 @@ namespace BelleRio
                     }
                     else if (line.StartsWith("Name="))
                     {
-                        String[] parsedLine = line.Split('=');
+                        String[] parsedLine = line.Split(new char[] { '=' }, 2);
                         name = parsedLine[1];
                     }
                     else if (line.StartsWith("Note="))
                     {
-                        String[] parsedLine = line.Split('=');
+                        String[] parsedLine = line.Split(new char[] { '=' }, 2);
                         // This reverses the "\\--" escape used when saving, so notes that span
                         // several lines come back with the system's line breaks.
                         note = parsedLine[1].Replace("\\--", Environment.NewLine); ;
                     }
                     else if (line.StartsWith("PilotName="))
                     {
-                        String[] parsedLine = line.Split('=');
+                        String[] parsedLine = line.Split(new char[] { '=' }, 2);
                         pilot = parsedLine[1];
                     }
                     else if (line.StartsWith("AirportName="))
                     {
-                        String[] parsedLine = line.Split('=');
+                        String[] parsedLine = line.Split(new char[] { '=' }, 2);
                         airport = parsedLine[1];
                     }
                     else if (line.StartsWith("TotalTimeInSec="))
@@ -644,6 +644,7 @@ namespace BelleRio
                         }
                         else
                         {
+                            temperature = voltage = throttle_out = pwsV = pwsC = pwsP = pwsE = false;
                             if (deviceType == DeviceVersion.DEVICE.ALTIS_GPS)
                                 throttle = (param & 0x01) != 0;
                             else
@@ -663,9 +664,8 @@ namespace BelleRio
                             index = 11;
                         else
                             index = 4;
-                        // These flags keep their values from the previous record in the same file,
-                        // so this parse only turns fields on. For example, a V3 record after a V4
-                        // record with PWS fields still has pwsV and the others set.
+                        // Every flag is set again by this parse, so fields of the previous record
+                        // in the same file do not carry over.
                         if (temperature)
                             tempIndex = index++;
                         if (voltage)
