@@ -31,9 +31,11 @@ namespace BelleRio
 
         private void FormChooseDevice_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled while nothing is selected, so the dialog only closes once an
-            // entry is chosen.
-            if (listBox1.SelectedIndex == -1)
+            // Closing by the user is cancelled while entries exist and nothing is selected, so the
+            // dialog only closes once an entry is chosen.
+            if (listBox1.SelectedIndex != -1)
+                m_deviceIndex = listBox1.SelectedIndex;
+            else if (e.CloseReason == CloseReason.UserClosing && listBox1.Items.Count > 0)
                 e.Cancel = true;
         }
 
