@@ -151,19 +151,19 @@ namespace BelleRio
 
             this.m_minHeightIndex = minHeightIndex;
             // The stored extremes are read back from the given indices, so each index must lie
-            // inside samples. All six values are read through GetHeightInOnlyMetricAt, so the
-            // vario and speed fields hold heights at those indices.
+            // inside samples. Each value is read from the sample at its index, in metric
+            // units.
             this.m_minHeight = GetHeightInOnlyMetricAt(m_minHeightIndex);
             this.m_maxHeightIndex = maxHeightIndex;
             this.m_maxHeight = GetHeightInOnlyMetricAt(m_maxHeightIndex);
             this.m_minVarioIndex = minVarioIndex;
-            this.m_minVario = GetHeightInOnlyMetricAt(m_minVarioIndex);
+            this.m_minVario = ((GPS_Sample)m_samples[m_minVarioIndex]).vario;
             this.m_maxVarioIndex = maxVarioIndex;
-            this.m_maxVario = GetHeightInOnlyMetricAt(m_maxVarioIndex);
+            this.m_maxVario = ((GPS_Sample)m_samples[m_maxVarioIndex]).vario;
             this.m_minSpeedIndex = minSpeedIndex;
-            this.m_minSpeed = GetHeightInOnlyMetricAt(m_minSpeedIndex);
+            this.m_minSpeed = GetSpeedOnlyMetricAt(m_minSpeedIndex);
             this.m_maxSpeedIndex = maxSpeedIndex;
-            this.m_maxSpeed = GetHeightInOnlyMetricAt(m_maxSpeedIndex);
+            this.m_maxSpeed = GetSpeedOnlyMetricAt(m_maxSpeedIndex);
 
 
             this.Note = note;
@@ -214,13 +214,13 @@ namespace BelleRio
             this.m_maxHeightIndex = maxHeightIndex;
             this.m_maxHeight = GetHeightInOnlyMetricAt(m_maxHeightIndex);
             this.m_minVarioIndex = minVarioIndex;
-            this.m_minVario = GetHeightInOnlyMetricAt(m_minVarioIndex);
+            this.m_minVario = ((GPS_Sample)m_samples[m_minVarioIndex]).vario;
             this.m_maxVarioIndex = maxVarioIndex;
-            this.m_maxVario = GetHeightInOnlyMetricAt(m_maxVarioIndex);
+            this.m_maxVario = ((GPS_Sample)m_samples[m_maxVarioIndex]).vario;
             this.m_minSpeedIndex = minSpeedIndex;
-            this.m_minSpeed = GetHeightInOnlyMetricAt(m_minSpeedIndex);
+            this.m_minSpeed = GetSpeedOnlyMetricAt(m_minSpeedIndex);
             this.m_maxSpeedIndex = maxSpeedIndex;
-            this.m_maxSpeed = GetHeightInOnlyMetricAt(m_maxSpeedIndex);
+            this.m_maxSpeed = GetSpeedOnlyMetricAt(m_maxSpeedIndex);
             
 
             this.Note = note;
@@ -823,23 +823,23 @@ namespace BelleRio
                     // GPS Speed smoothing
                     if (Samples.Count > 1 && i > 0)
                     {
-                        if (Math.Abs(GetSpeedAt(i) - GetSpeedAt(i - 1)) > (3600 * SampleTimeInSec))
+                        if (Math.Abs(GetSpeedOnlyMetricAt(i) - GetSpeedOnlyMetricAt(i - 1)) > (3600 * SampleTimeInSec))
                         {
-                            SetSpeedAt(GetSpeedAt(i - 1), i);
+                            SetSpeedAt(GetSpeedOnlyMetricAt(i - 1), i);
                         }
                     }
 
-                    if (GetSpeedAt(i) < m_minSpeed)
+                    if (GetSpeedOnlyMetricAt(i) < m_minSpeed)
                     {
-                        m_minSpeed = GetSpeedAt(i);
+                        m_minSpeed = GetSpeedOnlyMetricAt(i);
                         if (m_samples.Count > 0)
                         {
                             m_minSpeedIndex = i;
                         }
                     }
-                    if (GetSpeedAt(i) > m_maxSpeed)
+                    if (GetSpeedOnlyMetricAt(i) > m_maxSpeed)
                     {
-                        m_maxSpeed = GetSpeedAt(i);
+                        m_maxSpeed = GetSpeedOnlyMetricAt(i);
                         if (m_samples.Count > 0)
                         {
                             m_maxSpeedIndex = i;
@@ -1014,11 +1014,11 @@ namespace BelleRio
 
 
                 // The colour is the first band j ≥ 1 whose upper limit is at least the speed. A
-                // speed above the last limit keeps its previous colour. The comparison uses
-                // GetSpeedAt, which depends on the display unit, while the limits are set in km/h.
+                // speed above the last limit keeps its previous colour. The comparison uses the
+                // stored km/h speed, the same unit as the limits.
                 for (int j = 1; j < m_speedLimits.Length; j++)
                 {
-                    if (GetSpeedAt(i) <= m_speedLimits[j])
+                    if (GetSpeedOnlyMetricAt(i) <= m_speedLimits[j])
                     {
                         ((GPS_Sample)m_samples[i]).speedColor = j;
                         break;
@@ -1257,14 +1257,14 @@ namespace BelleRio
                     m_maxHeightIndex = i;
                     m_maxHeight = sample.height;
                 }
-                // Speed extremes are updated here without their indices, so MinSpeedIndex and
-                // MaxSpeedIndex stay 0.
                 if (sample.speed < m_minSpeed)
                 {
+                    m_minSpeedIndex = i;
                     m_minSpeed = sample.speed;
                 }
                 if (sample.speed > m_maxSpeed)
                 {
+                    m_maxSpeedIndex = i;
                     m_maxSpeed = sample.speed;
                 }
                 if (sample.vario < m_minVario)
