@@ -482,24 +482,24 @@ namespace BelleRio
                                                 C_LENGHT_POSITION_FRAME;
 
                 // Positions are walked from the end, so each removal does not shift the offsets
-                // that are still to be handled. The entry at index 0 is never removed.
+                // that are still to be handled.
                 for (int i = m_failChecksum.Count -1; i >= 0; i--)
                 {
-                    if (i >= 1)
+                    if (i >= 0)
                     {
-                        // Two adjacent corrupt blocks are removed together. The range is 62 + 12 -
+                        // Two adjacent corrupt blocks are removed together. The range is up to 62 + 12 -
                         // (62 % 12) = 72 bytes for 12-byte frames, which keeps the count a whole
                         // number of frames.
-                        if (m_failChecksum[i - 1] == (m_failChecksum[i] - 31))
+                        if (i >= 1 && m_failChecksum[i - 1] == (m_failChecksum[i] - 31))
                         {
-                            m_rawDataBytes.RemoveRange((int)m_failChecksum[i - 1], (2 * 31) + position_frame_length - ((2 * 31) % position_frame_length));
+                            m_rawDataBytes.RemoveRange((int)m_failChecksum[i - 1], Math.Min((2 * 31) + position_frame_length - ((2 * 31) % position_frame_length), m_rawDataBytes.Count - (int)m_failChecksum[i - 1]));
                             i--;
                         }
                         else
                         {
-                            // A single corrupt block removes 31 + 12 - (31 % 12) = 36 bytes for
+                            // A single corrupt block removes up to 31 + 12 - (31 % 12) = 36 bytes for
                             // 12-byte frames, or 31 + 13 - 5 = 39 bytes for 13-byte frames.
-                            m_rawDataBytes.RemoveRange((int)m_failChecksum[i], 31 + position_frame_length - ( 31 % position_frame_length));
+                            m_rawDataBytes.RemoveRange((int)m_failChecksum[i], Math.Min(31 + position_frame_length - ( 31 % position_frame_length), m_rawDataBytes.Count - (int)m_failChecksum[i]));
                         }
                     }
                 }
@@ -624,8 +624,7 @@ namespace BelleRio
         private byte TypeOfFrame(byte status)
         {
             // Status bits: bit 0 is the marker, bit 1 is 2D/3D fix, bit 2 is fix, and bits 3 to 4
-            // are the frame type. In position frames byte 0 also holds the low longitude and
-            // pressure bits.
+            // are the frame type. In position frames byte 0 also holds the low longitude bits.
             m_markerFlag = ((C_STATUS_BYTE_MASK[(int)STATUS_BYTE.MARKER] & status) == (byte)C_STATUS_BYTE_MASK[(int)STATUS_BYTE.MARKER]);
 
             m_2D_3D_Fix = (byte)(C_STATUS_BYTE_MASK[(int)STATUS_BYTE.DIM_FIX] & status);
@@ -798,14 +797,14 @@ namespace BelleRio
 
         /// <summary>
         /// The pressure is 24 bits: the low 6 bits of byte 8, then bytes 7 and 6, then the top 2
-        /// bits of byte 0.
+        /// bits of byte 5.
         /// </summary>
         private UInt32 GetPressure(byte[] frame)
         {
-            byte pressure_0 = 0;   // lowest 2 bits in the high bits of byte 0
+            byte pressure_0 = 0;   // lowest 2 bits in the high bits of byte 5
             UInt32 pressure = 0;
 
-            pressure_0 = (byte)(frame[0] & C_POSITION_FRAME_MASK[7]);
+            pressure_0 = (byte)(frame[5] & C_POSITION_FRAME_MASK[7]);
             pressure = (byte)(frame[8] & C_POSITION_FRAME_MASK[10]); // highest 6 bits
             pressure <<= 8;
             pressure |= frame[7];
