@@ -84,7 +84,7 @@ namespace BelleRio
             // quoted JavaScript string joined with '+' inside ge.parseKml(. For example, "<?xml
             // v?><kml><a>x</a></kml>" gives "<?xml v?", "kml", "a>x</a" and "/kml>", which are
             // rebuilt as "<?xml v?>", "<kml>", "<a>x</a>" and "</kml>".
-            String[] m_xmlLineTab = Regex.Split(m_xml, "><");
+            String[] m_xmlLineTab = Regex.Split(EscapeJs(m_xml), "><");
             String m_content = C_START_HTML_TEXT;
 
             int i = 0;
@@ -95,22 +95,30 @@ namespace BelleRio
                 {
                     i++;
                     // A piece spanning several lines becomes one string per line. The first line
-                    // gets '<' back, the last gets '>', and middle lines end in a space in place
-                    // of the line break. Empty lines are skipped.
+                    // gets '<' back and the last gets '>' unless already there, and middle lines
+                    // end in a space in place of the line break. Empty lines are skipped. A
+                    // closing root line closes the parseKml( call.
                     if (s.Contains("\r\n"))
                     {
                         String[] tempStr = Regex.Split(s, "\r\n");
+                        bool closed = false;
                         for (int a = 0; a < tempStr.Length; a++)
                         {
                             if (tempStr[a] != "")
                             {
-                                if (a == 0)
+                                if (tempStr[a].Trim() == "</kml>" || (a == 0 && tempStr[a] == "/kml>"))
                                 {
-                                    m_content += ("'<" + tempStr[a] + "'+\n");
+                                    m_content += ("'</kml>');\n");
+                                    closed = true;
+                                    break;
+                                }
+                                else if (a == 0)
+                                {
+                                    m_content += ("'" + (tempStr[a].StartsWith("<") ? "" : "<") + tempStr[a] + "'+\n");
                                 }
                                 else if (a == tempStr.Length - 1)
                                 {
-                                    m_content += ("'" + tempStr[a] + ">'+\n");
+                                    m_content += ("'" + tempStr[a] + (tempStr[a].EndsWith(">") ? "" : ">") + "'+\n");
                                 }
                                 else
                                 {
@@ -118,19 +126,23 @@ namespace BelleRio
                                 }
                             }
                         }
+                        if (closed)
+                        {
+                            break;
+                        }
                     }
                     else
                     {
                         if (s != "")
                         {
-                            // Only a piece exactly equal to "/kml>" closes the parseKml( call with
-                            // ");". Every piece after it is ignored.
+                            // Here only a piece exactly equal to "/kml>" closes the parseKml( call
+                            // with ");". Every piece after it is ignored.
                             if (s == "/kml>")
                             {
                                 m_content += ("'<" + s + "');\n");
                                 break;
                             }
-                            else if (s.Substring(0, 4) == "<?xm")
+                            else if (s.StartsWith("<?xm"))
                             {
                                 m_content += ("'" + s + ">'+\n");
                             }
@@ -180,6 +192,11 @@ namespace BelleRio
         public String HTML_Address
         {
             get { return m_HTML_Address; }
+        }
+
+        private static string EscapeJs(string text)
+        {
+            return text.Replace("\\", "\\\\").Replace("'", "\\'");
         }
 
 
@@ -434,7 +451,7 @@ namespace BelleRio
                 content += C_WEB_BEFORE_KML_2;
 
                 //FILE PATH
-                content += "Kml/" + Path.GetFileNameWithoutExtension(recordName).Replace(" #","_") + ".kml";
+                content += "Kml/" + EscapeJs(Path.GetFileNameWithoutExtension(recordName).Replace(" #","_")) + ".kml";
 
                 content += C_WEB_AFTER_KML_3;
 
@@ -506,7 +523,7 @@ namespace BelleRio
                 content += C_WEB_BEFORE_KML_2;
 
                 //FILE PATH
-                content += "Kml/" + Path.GetFileNameWithoutExtension(recordName).Replace(" #", "_") + ".kml";
+                content += "Kml/" + EscapeJs(Path.GetFileNameWithoutExtension(recordName).Replace(" #", "_")) + ".kml";
 
                 content += C_WEB_AFTER_KML_3;
 
