@@ -114,8 +114,14 @@ namespace BelleRio
             switch (m_status)
             {
                 case NODE_JS_STATUS.WAIT_FOR_ANSWER:
-                    while (m_status == NODE_JS_STATUS.WAIT_FOR_ANSWER) ;
-                    killServer();
+                    if (m_process != null)
+                    {
+                        if (!m_process.HasExited)
+                        {
+                            m_process.Kill();
+                        }
+                    }
+                    m_status = NODE_JS_STATUS.IDLE;
                     break;
                 case NODE_JS_STATUS.PORT_CONNECTED:
                     if (m_process != null)
