@@ -532,11 +532,12 @@ namespace BelleRio
                             break;
                     }
 
-                    // This overwrites the size set in HeaderParser with the sum of the layout
-                    // table: 36 for logs 1–3, 40 for log 4, 88 for log 5 and 100 for log 6. Body
-                    // offsets from here on use this value. For log 3 in a non-.flt file that is 36
-                    // rather than 32, and for log 5 it is 88 rather than 80.
-                    c_headerSize[(int)C_HEADER.SETTINGS] = m_settingSize.Sum();
+                    // Except for log 3 in a .flt file, which keeps the 36 bytes set in HeaderParser,
+                    // this overwrites the size with the sum of the layout table: 32 for logs 1–3, 36
+                    // for log 4, 80 for log 5 and 100 for log 6. Body offsets from here on use this
+                    // value.
+                    if (!(fileFLT & m_logVersion == 3))
+                        c_headerSize[(int)C_HEADER.SETTINGS] = m_settingSize.Sum();
                     // The first sample starts after the full header, which includes the settings.
                     m_actualData = c_headerSize.Sum();
                 }
