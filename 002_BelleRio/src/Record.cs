@@ -125,10 +125,10 @@ namespace BelleRio
                 else if (units == "3")
                     sample.altitude = item * 0.9144;
 
-                // This diff is the step between raw input values, in the input unit and per sample
-                // rather than per second.
-                sample.diff = item - prevValue;
-                prevValue = item;
+                // This diff is the climb rate between stored altitudes, in metres per second. The
+                // first sample has no previous altitude, so its rate is 0.
+                sample.diff = m_samples.Count == 0 ? 0 : (sample.altitude - prevValue) / m_sampleTimeInSec;
+                prevValue = sample.altitude;
 
                 m_samples.Add(sample);
 
@@ -219,6 +219,7 @@ namespace BelleRio
             sample.diff = 0;
             sample.temperature = m_actualTemperature;
             m_samples.Add(sample);
+            minTempValue = maxTempValue = m_actualTemperature;
 
             // Set zero pressure == first record
             m_zeroAltPressure = (double)m_zeroAltDigitalData;
@@ -1017,6 +1018,7 @@ namespace BelleRio
                 record.m_f5jAltitude = this.F5J_Altitude;
             else
                 record.m_f5jAltitude = 0.0;
+            record.m_totalTimeInSec = record.m_sampleTimeInSec * record.m_samples.Count;
             toReturn.Add(record);
 
 
@@ -1029,6 +1031,7 @@ namespace BelleRio
             record2.Name = this.Name + "_2";
             record2.Note = this.Note;
             record2.PilotName = this.PilotName;
+            record2.RecordDateTime = this.RecordDateTime;
             record2.m_sampleTimeInSec = this.SampleTimeInSec;
             record2.DeviceSettings = this.DeviceSettings;
             for (int i = splitIndex; i < m_samples.Count; i++)
@@ -1044,12 +1047,12 @@ namespace BelleRio
 
                 // Calculate indexes
                 if (sample.name.Contains("F5J")) hasF5JMarker = true;
-                if (sample.altitude > maxTempValue)
+                if (i == splitIndex || sample.altitude > maxTempValue)
                 {
                     record2.m_indexOfMaxAltValue = record2.m_samples.IndexOf(sample);
                     maxTempValue = sample.altitude;
                 }
-                if (sample.altitude < minTempValue)
+                if (i == splitIndex || sample.altitude < minTempValue)
                 {
                     record2.m_indexOfMinAltValue = record2.m_samples.IndexOf(sample);
                     minTempValue = sample.altitude;
@@ -1079,6 +1082,7 @@ namespace BelleRio
                 record2.m_f5jAltitude = this.F5J_Altitude;
             else
                 record2.m_f5jAltitude = 0.0;
+            record2.m_totalTimeInSec = record2.m_sampleTimeInSec * record2.m_samples.Count;
             toReturn.Add(record2);
             return toReturn;
         }
