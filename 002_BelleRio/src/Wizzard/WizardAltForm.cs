@@ -624,7 +624,6 @@ namespace BelleRio.Wizzard
                             m_linkSettings = m_linkSettings << 8;
                             m_linkSettings = m_linkSettings | m_settingBytes[72];
 
-                            m_linkSettings = m_linkSettings << 8;
                             m_LogVersion = m_LogVersion | m_settingBytes[79];
                             m_LogVersion = m_LogVersion << 8;
                             m_LogVersion = m_LogVersion | m_settingBytes[78];
@@ -632,7 +631,6 @@ namespace BelleRio.Wizzard
                             m_LogVersion = m_LogVersion | m_settingBytes[77];
                             m_LogVersion = m_LogVersion << 8;
                             m_LogVersion = m_LogVersion | m_settingBytes[76];
-                            m_LogVersion = m_LogVersion << 8;
                         }
 
                         if (m_settingBytes.Length >= 100)
@@ -642,7 +640,6 @@ namespace BelleRio.Wizzard
                             m_linkSettings2 = m_linkSettings2 | m_settingBytes[81];
                             m_linkSettings2 = m_linkSettings2 << 8;
                             m_linkSettings2 = m_linkSettings2 | m_settingBytes[80];
-                            m_linkSettings2 = m_linkSettings2 << 8;
 
                             // Byte 83 holds the start check time, and bytes 84 to 85 hold the
                             // second competition options word.
@@ -1278,7 +1275,7 @@ namespace BelleRio.Wizzard
             m_initForm = true;
 
             // The competition index is applied only when COMPETIT.DEF was opened from the device.
-            if (m_compFile != null)
+            if (m_compFile != null && m_currentCompetition < comboBoxCompetition.Items.Count)
             {
                 comboBoxCompetition.SelectedIndex = m_currentCompetition;
             }
