@@ -271,7 +271,6 @@ namespace BelleRio.Wizzard
                             m_linkSettings |= m_settingBytes[0x49];
                             m_linkSettings <<= 8;
                             m_linkSettings |= m_settingBytes[0x48];
-                            m_linkSettings <<= 8;
                             m_LogVersion |= m_settingBytes[0x4F];
                             m_LogVersion <<= 8;
                             m_LogVersion |= m_settingBytes[0x4E];
@@ -279,7 +278,6 @@ namespace BelleRio.Wizzard
                             m_LogVersion |= m_settingBytes[0x4D];
                             m_LogVersion <<= 8;
                             m_LogVersion |= m_settingBytes[0x4C];
-                            m_LogVersion <<= 8;
 
                         }
                         // Offsets 0x50..0x55 are read only from 100-byte arrays.
@@ -290,7 +288,6 @@ namespace BelleRio.Wizzard
                             m_linkSettings2 |= m_settingBytes[0x51];
                             m_linkSettings2 <<= 8;
                             m_linkSettings2 |= m_settingBytes[0x50];
-                            m_linkSettings2 <<= 8;
                             m_zoomTimeWindow = m_settingBytes[0x53];
                             m_competitionOptions2 = m_settingBytes[0x55];
                             m_competitionOptions2 <<= 8;
@@ -833,7 +830,7 @@ namespace BelleRio.Wizzard
             m_initForm = true;
             // m_compFile is assigned in this method only on the drive path. In viewer mode the
             // selection is made only if it was assigned earlier.
-            if (m_compFile != null)
+            if ((m_compFile != null) && (m_currentCompetition < comboBoxCompetition.Items.Count))
             {
                 comboBoxCompetition.SelectedIndex = m_currentCompetition;
             }
