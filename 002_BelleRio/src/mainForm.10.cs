@@ -156,6 +156,7 @@ namespace BelleRio {
 
                         try {
                             DeviceType = DEVICE.NONE;
+                            m_binaryFormater.Binder = new LegacyRecordBinder();
                             m_fileStream = File.OpenRead(openFile.FileName);
                             if (m_fileStream.Length != 0)
                                 SaveContainer.recordList = (ArrayList)m_binaryFormater.Deserialize(m_fileStream);
@@ -450,6 +451,7 @@ namespace BelleRio {
                         m_binaryFormater = new BinaryFormatter();
 
                         try {
+                            m_binaryFormater.Binder = new LegacyRecordBinder();
                             m_fileStream = File.OpenRead(fileName);
                             if (m_fileStream.Length != 0)
                                 SaveContainer.recordList = (ArrayList)m_binaryFormater.Deserialize(m_fileStream);
