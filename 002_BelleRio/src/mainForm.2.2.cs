@@ -463,11 +463,13 @@ namespace BelleRio
                     if (isGps)
                     {
                         this.DeviceType = DEVICE.ALTIS_GPS;
+                        this.m_deviceType = DEVICE.ALTIS_GPS;
                         record = new GPS_Record(sampleRecordList, meanTime, altitudeDimentionFieldIdx, speedDimentionFieldIdx, ConfigFile.SettingsContainer.varioFilterValue);
                     }
                     else
                     {
                         this.DeviceType = DEVICE.ALTIS_V4;
+                        this.m_deviceType = DEVICE.ALTIS_V4;
                         record = new GarroVio.FlightRecord(sampleRecordList, meanTime, altitudeDimentionFieldIdx);
                     }
                 }
