@@ -120,6 +120,7 @@ namespace BelleRio
 			// AddYAxis appends this axis at index 1, which the next region relies on. The styling
 			// lines below target YAxis, which is YAxisList[0], the default axis.
 			this.zedGraphControlGraph.GraphPane.AddYAxis(m_localizator.GetLocalizedText("Filtered Altitude", true) + " " + GetAltimeterUnits());
+			this.zedGraphControlGraph.GraphPane.YAxis.Title.Text = m_localizator.GetLocalizedText("Filtered Altitude", true) + " " + GetAltimeterUnits();
 			this.zedGraphControlGraph.GraphPane.YAxis.Title.FontSpec.Size = 12;
 			this.zedGraphControlGraph.GraphPane.YAxis.Title.FontSpec.FontColor = System.Drawing.Color.LimeGreen;
 			this.zedGraphControlGraph.GraphPane.YAxis.Scale.FontSpec.FontColor = System.Drawing.Color.LimeGreen;
