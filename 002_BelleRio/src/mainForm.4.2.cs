@@ -78,7 +78,7 @@ namespace BelleRio
                 {
                      // Characters 13 to 22 of the drive string hold the serial as ten digits. For
                      // example, "E: Altis GPS  0000001234 USB Device" gives 1234. The string is
-                     // built either from the WMI model name or, in the drive scan, as drive +
+                     // built in the drive scan as drive +
                      // typeDevice + two spaces + ToString("D10"). A different name length or
                      // spacing moves the serial and makes Parse throw.
                      gpsSN = UInt32.Parse(driveNameGPS.Substring(13, 10));
@@ -198,11 +198,12 @@ namespace BelleRio
             try
             {
 
-                // Micro and Nano devices always throw here to skip the WMI query and use the drive
+                // Micro, Nano and GPS devices always throw here to skip the WMI query and use the drive
                 // scan in the catch below. Any WMI failure for the other types lands in the same
                 // fallback.
                 if (typeDevice == m_deviceNameAltisMicro) throw new Exception();
                 if (typeDevice == m_deviceNameAltisNano) throw new Exception();
+                if (typeDevice == m_deviceNameAltisGPS) throw new Exception();
 
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(
                 "select * from win32_diskdrive");
@@ -511,6 +512,17 @@ namespace BelleRio
         /// </summary>
         private void FormMainWin_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // If the user cancels the save prompt, closing is cancelled before anything is shut down.
+            if (CheckSaveIfChanges())
+            {
+                e.Cancel = false;
+            }
+            else
+            {
+                e.Cancel = true;
+                return;
+            }
+
             //Kil update check thread if it is running
             m_updateCheckV3Thread.Abort();
             m_updateCheckV4Thread.Abort();
@@ -546,19 +558,8 @@ namespace BelleRio
 
             
 
-            // If the user cancels the save prompt, closing is cancelled. The config has already
-            // been saved at that point.
-            if (CheckSaveIfChanges())
-            {
-                e.Cancel = false;
-            }
-            else
-            {
-                e.Cancel = true;
-            }
-
             // Exit skips the rest of the form closing, so the installer starts while this process
-            // ends. This also happens when closing was cancelled above.
+            // ends.
             if (m_installNewVersionOnClose)
             {
                 try
