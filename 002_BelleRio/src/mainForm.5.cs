@@ -362,7 +362,7 @@ namespace BelleRio
                         line = line.ToLower();
                         recordData = line.Split(',');
                         
-                        if (recordData[indexTime].Contains(":"))
+                        if (indexTime < recordData.Length && recordData[indexTime].Contains(":"))
                             timeContainsDots = true;
 
                         if (recordData.Length >= 5)//is id - skip it
@@ -693,7 +693,7 @@ namespace BelleRio
 
                         //creating new path
                         string[] splitted = ((string)dowloadedImagesPaths[i]).Split('/');
-                        newFileName = splitted[splitted.Length - 1];
+                        newFileName = Path.GetFileName(splitted[splitted.Length - 1]);
                         newFileFullPath = Path.Combine( actualAdPath,newFileName);
                         filesNamesInFile += "path=" + newFileFullPath + "\n";
 
