@@ -585,13 +585,8 @@ namespace BelleRio
 
       if ((serverTmpVersion.Length >= 3) && (version.Length >= 3))
       {
-        globalValueServ += (Int32.Parse(serverTmpVersion[0]) * 100);
-        globalValueServ += (Int32.Parse(serverTmpVersion[1]) * 10);
-        globalValueServ += (Int32.Parse(serverTmpVersion[2]));
-
-        globalValueCurr += (Int32.Parse(version[0]) * 100);
-        globalValueCurr += (Int32.Parse(version[1]) * 10);
-        globalValueCurr += (Int32.Parse(version[2]));
+        globalValueServ = new Version(Int32.Parse(serverTmpVersion[0]), Int32.Parse(serverTmpVersion[1]), Int32.Parse(serverTmpVersion[2])).CompareTo(
+                          new Version(Int32.Parse(version[0]), Int32.Parse(version[1]), Int32.Parse(version[2])));
       }
 
       bool newVersion = false;
@@ -878,6 +873,12 @@ namespace BelleRio
 
     void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
     {
+      if (e.Error != null || e.Cancelled)
+      {
+        m_installNewVersionOnClose = false;
+        MessageBox.Show(m_localizator.GetLocalizedText("Installation failed!", true), m_localizator.GetLocalizedText("Error!", true), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        return;
+      }
       if (!m_installNewVersionOnClose)
       {
         try
