@@ -182,11 +182,14 @@ namespace BelleRio
                 // control altis nano
                 if (typeDevice == m_deviceNameAltisNano)
                     throw new Exception();
+                // control altis gps
+                if (typeDevice == m_deviceNameAltisGPS)
+                    throw new Exception();
 
                 // control altis v3
                 ManagementObjectSearcher query = new ManagementObjectSearcher("select * from win32_diskdrive");
                 // Disks are walked through WMI, from disk drive to partition to logical disk. Any
-                // exception, including the ones thrown on purpose above for Micro and Nano,
+                // exception, including the ones thrown on purpose above for Micro, Nano and GPS,
                 // switches to scanning every drive instead. An empty WMI result without an
                 // exception does not switch.
                 ManagementObjectCollection queryCollection = query.Get();
@@ -470,6 +473,16 @@ namespace BelleRio
         #region-------------Form closing
         private void FormMainWin_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A false result from CheckSaveIfChanges cancels the close before any of the steps
+            // below run.
+            if (CheckSaveIfChanges())
+                e.Cancel = false;
+            else
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // block auto check versions
             m_updateCheckV3Thread.Abort();
             m_updateCheckV4Thread.Abort();
@@ -498,17 +511,9 @@ namespace BelleRio
             {
                 ConfigFile.SettingsContainer.GE = false;
             }
-            // Recent files and settings are saved before the save prompt, so they persist even if
-            // closing is cancelled.
+            // Recent files and settings are saved once closing has been confirmed.
             m_configFile.RecentFiles = m_recentFiles;
             m_configFile.SaveConfigFile();
-
-            // A false result from CheckSaveIfChanges cancels the close, but the steps above have
-            // already run by then.
-            if (CheckSaveIfChanges())
-                e.Cancel = false;
-            else
-                e.Cancel = true;
 
             // The installer is started and the process ends at once with exit code 1. The rest of
             // the closing sequence is skipped.
