@@ -836,7 +836,7 @@ namespace BelleRio
 
             mainTabControlMain.Refresh();
 
-            if (m_flightIndex >= 0)
+            if ((m_flightIndex >= 0) && (m_deviceType == DEVICE.ALTIS_GPS))
             {
                 // Without an internet connection the default page is shown instead of the flight's
                 // map page.
@@ -967,12 +967,12 @@ namespace BelleRio
                 // The value is accepted only while the latch is 0, so a settings value lands only
                 // before any user toggle. Setting 1 before writing Checked makes the resulting
                 // CheckedChanged consume the 1 instead of redrawing. If Checked already equals the
-                // value, no event fires and the latch stays at 1 until the next toggle.
+                // value, no event fires, so the latch is left at 0.
                 if (m_timeFormatUsed == 0)
                 {
                     m_timeFormat = value;
                     // Block the config file data to be used
-                    m_timeFormatUsed = 1;
+                    m_timeFormatUsed = (checkBoxTimeFormat.Checked != m_timeFormat) ? 1 : 0;
                     checkBoxTimeFormat.Checked = m_timeFormat;
                 }
             }
