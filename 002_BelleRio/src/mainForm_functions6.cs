@@ -641,13 +641,8 @@ namespace BelleRio
 
             if (versionNew.Length >= 3 && versionActual.Length >= 3)
             {
-                versionNew_int += int.Parse(versionNew[0]) * 100;
-                versionNew_int += int.Parse(versionNew[1]) * 10;
-                versionNew_int += int.Parse(versionNew[2]);
-
-                versionActual_int += int.Parse(versionActual[0]) * 100;
-                versionActual_int += int.Parse(versionActual[1]) * 10;
-                versionActual_int += int.Parse(versionActual[2]);
+                versionNew_int = new Version(int.Parse(versionNew[0]), int.Parse(versionNew[1]), int.Parse(versionNew[2]))
+                    .CompareTo(new Version(int.Parse(versionActual[0]), int.Parse(versionActual[1]), int.Parse(versionActual[2])));
             }
 
             // Check new version
@@ -752,7 +747,8 @@ namespace BelleRio
                         try
                         {
                             // Download file
-                            File.Copy(System.IO.Path.Combine(PATH_LOC, Enum.GetName(typeof(LANGUAGE), i) + ".mb"), System.IO.Path.Combine(PATH_LOC, "backup_loc.mb"));
+                            if (File.Exists(System.IO.Path.Combine(PATH_LOC, Enum.GetName(typeof(LANGUAGE), i) + ".mb")))
+                                File.Copy(System.IO.Path.Combine(PATH_LOC, Enum.GetName(typeof(LANGUAGE), i) + ".mb"), System.IO.Path.Combine(PATH_LOC, "backup_loc.mb"));
 
                             WebClient client4 = new WebClient();
 
@@ -783,9 +779,9 @@ namespace BelleRio
                             {
                                 File.Delete(System.IO.Path.Combine(PATH_LOC, Enum.GetName(typeof(LANGUAGE), i) + ".mb"));
                             }
-                            File.Copy(System.IO.Path.Combine(PATH_LOC, "backup_loc.mb"), System.IO.Path.Combine(PATH_LOC, Enum.GetName(typeof(LANGUAGE), i) + ".mb"));
                             if (File.Exists(System.IO.Path.Combine(PATH_LOC, "backup_loc.mb")))
                             {
+                                File.Copy(System.IO.Path.Combine(PATH_LOC, "backup_loc.mb"), System.IO.Path.Combine(PATH_LOC, Enum.GetName(typeof(LANGUAGE), i) + ".mb"));
                                 File.Delete(System.IO.Path.Combine(PATH_LOC, "backup_loc.mb"));
                             }
                         }
@@ -996,6 +992,13 @@ namespace BelleRio
 
         private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                // Download not completed, nothing to install
+                m_installNewVersionOnClose = false;
+                return;
+            }
+
             if (!m_installNewVersionOnClose)
             {
                 try
