@@ -170,6 +170,7 @@ namespace BelleRio
                     try
                     {
                         DeviceType = DeviceVersion.DEVICE.NONE;
+                        m_binaryFormater.Binder = new LegacyRecordBinder();
                         m_fileStream = File.OpenRead(openDialog.FileName);
                         if (m_fileStream.Length != 0)
                         {
@@ -473,6 +474,7 @@ namespace BelleRio
                     try
                     {
 
+                        m_binaryFormater.Binder = new LegacyRecordBinder();
                         m_fileStream = File.OpenRead(fileName);
                         if (m_fileStream.Length != 0)
                         {
