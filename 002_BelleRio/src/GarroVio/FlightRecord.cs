@@ -374,7 +374,7 @@ namespace GarroVio
 
         /// <summary>
         /// Builds a record from CSV samples. Altitudes are converted to metres in place, and diff
-        /// becomes the per-sample altitude change, not divided by the sample time.
+        /// becomes the climb rate in metres per second, 0 for the first sample.
         /// </summary>
         public FlightRecord(System.Collections.ArrayList samples, double sampleTime, string units)
         {
@@ -399,7 +399,7 @@ namespace GarroVio
                 else if (units == "yd")
                     s.altitude *= 0.9144;
 
-                s.diff = s.altitude - prevAltitude;
+                s.diff = m_samples.IndexOf(s) == 0 ? 0 : (s.altitude - prevAltitude) / m_sampleTimeInSec;
                 prevAltitude = s.altitude;
 
                 if (s.altitude > maxAlt)
@@ -454,7 +454,7 @@ namespace GarroVio
             
             double minDiff = 0, maxDiff = 0;
             double minAlt = 0, maxAlt = 0;
-            double minTemp = 0, maxTemp = 0;
+            double minTemp = double.MaxValue, maxTemp = double.MinValue;
             double value = 0;
             double altitudeOffset = 0;
            
@@ -864,7 +864,7 @@ namespace GarroVio
             Parser parser;
             double min_diff = 0, max_diff = 0;
             double min_alt = 0, max_alt = 0;
-            double min_temp = 0, max_temp = 0;
+            double min_temp = double.MaxValue, max_temp = double.MinValue;
             try
             {
                 // Se abre y se lee la cabecera del archivo FLT
@@ -1253,8 +1253,8 @@ namespace GarroVio
         }
 
         /// <summary>
-        /// Resets the min/max locals and all six extreme indices to 0. It is used when a start
-        /// marker discards earlier samples.
+        /// Resets the min/max locals (the temperatures to the widest bounds) and all six extreme
+        /// indices to 0. It is used when a start marker discards earlier samples.
         /// </summary>
         private void ClearParametres(ref double minDiff, ref double maxDiff, ref double minAlt, ref double maxAlt, ref double minTemp, ref double maxTemp)
         {
@@ -1262,8 +1262,8 @@ namespace GarroVio
             maxDiff = 0;
             minAlt = 0;
             maxAlt = 0;
-            minTemp = 0;
-            maxTemp = 0;
+            minTemp = double.MaxValue;
+            maxTemp = double.MinValue;
             this.m_indexOfMaxAltValue = 0;
             this.m_indexOfMaxDiffValue = 0;
             this.m_indexOfMaxTempValue = 0;
@@ -1670,7 +1670,7 @@ namespace GarroVio
 
             double minDiff = 0, maxDiff = 0;
             double minAlt = 0, maxAlt = 0;
-            double minTemp = 0, maxTemp = 0;
+            double minTemp = double.MaxValue, maxTemp = double.MinValue;
 
             Filter myFilter = new Filter(varioFilterValue, 1);
 
