@@ -58,6 +58,20 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void CsvWithTimeInTheSecondColumnAndABlankLastLineImports()
+        {
+            string dir;
+            using (var form = Opened(out dir))
+            using (new Ui(Path.Combine(dir, "moved.csv")))
+            {
+                File.WriteAllText(Path.Combine(dir, "moved.csv"), "Rel. Altitude [m], Time [s], Abs. Altitude [m], Vario [m/s], Temperature [C], Throttle In [us], Voltage [V]\n"
+                    + "0, 0, 100, 0, 20, 1000, 7.4\n5, 1, 105, 5, 20, 1000, 7.4\n12, 2, 112, 7, 20, 1000, 7.4\n20, 3, 120, 8, 20, 1000, 7.4\n\n");
+                Support.Call(form, "ImportFile");
+                Assert.Equal(4, ((FlightRecord)Records(form).Cast<object>().Single()).TotalSamples);
+            }
+        }
+
+        [Fact]
         public void GraphSavesAsImage()
         {
             string dir;

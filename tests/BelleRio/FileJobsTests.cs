@@ -53,9 +53,9 @@ namespace BelleRio.Tests
             using (var ui = new Ui { Answer = DialogResult.No })
             using (var form = new mainForm(Flt(dir), Support.LocalizationFolder))
             {
-                Type(form, "textBoxPilotName", "Jana");
+                Type(form, "textBoxPilotName", "Jana=J.");
                 // A note typed with Enter: Mono's text box ends its lines with "\n".
-                Type(form, "textBoxNote", "calm air\nthermals");
+                Type(form, "textBoxNote", "calm air\nthermals a=b");
                 Support.Call(form, "SaveFile");
                 Assert.False(Support.Field<bool>(form, "m_bNeedsSave"));
                 var saved = (FlightRecord)Records(form)[0];
@@ -65,8 +65,8 @@ namespace BelleRio.Tests
                 Support.Call(form, "OpenFile", Path.Combine(dir, "FLT00001.afr"), false);
 
                 var loaded = (FlightRecord)Records(form).Cast<object>().Single();
-                Assert.Equal("Jana", loaded.PilotName);
-                Assert.Equal("calm air\nthermals", loaded.Note);
+                Assert.Equal("Jana=J.", loaded.PilotName);
+                Assert.Equal("calm air\nthermals a=b", loaded.Note);
                 Assert.Equal(saved.Name, loaded.Name);
                 Assert.Equal(saved.TotalSamples, loaded.TotalSamples);
                 for (int i = 0; i < saved.TotalSamples; i++)
@@ -141,6 +141,31 @@ namespace BelleRio.Tests
                 Assert.Empty(Records(form));
                 Assert.Empty(Tree(form).Nodes);
                 Assert.Equal("Record", Title(form));
+            }
+        }
+
+        [Fact]
+        public void CancellingTheSavePromptOnCloseLeavesTheUpdateChecksRunning()
+        {
+            using (var ui = new Ui { Answer = DialogResult.Cancel })
+            using (var form = new mainForm(Flt(Support.ScratchFolder()), Support.LocalizationFolder))
+            {
+                // The checks the shown window starts, each still waiting for its server.
+                var checks = new List<System.Threading.Thread>();
+                foreach (string name in new[] { "m_updateCheckV3Thread", "m_updateCheckV4Thread", "m_updateCheckAFMThread", "m_updateCheckAds" })
+                {
+                    var check = new System.Threading.Thread(() => System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite)) { IsBackground = true };
+                    check.Start();
+                    typeof(mainForm).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, check);
+                    checks.Add(check);
+                }
+                Type(form, "textBoxNote", "changed");
+                var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Support.Call(form, "FormMainWin_FormClosing", form, closing);
+
+                Assert.True(closing.Cancel);
+                Assert.Equal(new[] { "Do you wish to save the current data?" }, ui.Messages);
+                Assert.All(checks, check => Assert.False(check.Join(300)));
             }
         }
 

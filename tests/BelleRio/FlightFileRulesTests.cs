@@ -37,6 +37,17 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void LogVersion3FltFileReadsItsSamplesAfterTheLongerSettings()
+        {
+            string path = Path.Combine(Support.ScratchFolder(), "old.flt");
+            FltFile.Write(path, Climb, logVersion: 3);
+
+            FlightRecord flight = Read(path);
+            Assert.Equal(Climb.Length, flight.TotalSamples);
+            Assert.Equal(72, flight.GetAltitudeAt(flight.MaxAltIndex), 0);
+        }
+
+        [Fact]
         public void WrongFormatAndFlightsWithoutDataGetTheirMessages()
         {
             string dir = Support.ScratchFolder();

@@ -23,13 +23,14 @@ namespace BelleRio.Tests
             return s;
         }
 
-        public static void Write(string path, double[] altitudes, int markerAt = -1, uint serial = 0x12345604, bool erasedTail = true)
+        public static void Write(string path, double[] altitudes, int markerAt = -1, uint serial = 0x12345604, bool erasedTail = true, byte logVersion = 6)
         {
             var payload = new List<byte>();
-            payload.AddRange(new byte[] { (byte)'F', (byte)'L', (byte)'T', 6 });
+            payload.AddRange(new byte[] { (byte)'F', (byte)'L', (byte)'T', logVersion });
             payload.AddRange(new byte[12]);
             payload.AddRange(BitConverter.GetBytes(serial));
-            payload.AddRange(Settings(serial));
+            // A log 3 .flt file holds the first 36 bytes of the settings.
+            payload.AddRange(logVersion == 3 ? new List<byte>(Settings(serial)).GetRange(0, 36).ToArray() : Settings(serial));
             payload.AddRange(Pressure(101325, false));
             payload.AddRange(new byte[] { 0, 0, (byte)'E', (byte)'N', (byte)'D' });
             for (int i = 0; i < altitudes.Length; i++)

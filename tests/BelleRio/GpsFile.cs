@@ -23,10 +23,9 @@ namespace BelleRio.Tests
     ///   1 would add hidden samples, 2 would reset the height zero), b6-b7 = 0.
     /// Position frame: b0 = status (bit 1 3D, bit 2 fix, type 0) | longitude bits 0-2 &lt;&lt; 5,
     ///   b1-b3 = longitude bits 3-26 (1/250000 degree, negative + 360), b4-b5 = speed (14 bits,
-    ///   units of 0.36 km/h), b6-b7 = pressure bits 2-17, b8 = pressure bits 18-23 | latitude
-    ///   bits 0-1 &lt;&lt; 6, b9-b11 = latitude bits 2-25 (1/250000 degree + 90).
-    ///   The parser takes pressure bits 0-1 from b0 bits 6-7, which are longitude bits 1-2, so the
-    ///   pressure is rounded to the nearest value whose bits 0-1 equal them (within 2 Pa).
+    ///   units of 0.36 km/h) | pressure bits 0-1 &lt;&lt; 6 in b5, b6-b7 = pressure bits 2-17,
+    ///   b8 = pressure bits 18-23 | latitude bits 0-1 &lt;&lt; 6, b9-b11 = latitude bits 2-25
+    ///   (1/250000 degree + 90).
     /// The track moves east by longitudeStep degrees a sample.
     /// Heights come back within about 0.2 m. A speed over 5 km/h in the first two samples makes
     /// GPS_Record move the height zero to the lowest (filtered) sample.
@@ -57,13 +56,13 @@ namespace BelleRio.Tests
                     data.AddRange(ClockFrame(start.AddSeconds(i), true));
                 }
                 uint lon = (uint)Math.Round(((longitude < 0 ? longitude + 360 : longitude) + i * longitudeStep) * 250000);
-                uint pressure = Pressure(zeroAltitude + heights[i], (lon >> 1) & 3);
+                uint pressure = Pressure(zeroAltitude + heights[i]);
                 data.Add((byte)(0x06 | (lon & 7) << 5));
                 data.Add((byte)(lon >> 3));
                 data.Add((byte)(lon >> 11));
                 data.Add((byte)(lon >> 19));
                 data.Add((byte)speed);
-                data.Add((byte)((speed >> 8) & 0x3F));
+                data.Add((byte)((speed >> 8) & 0x3F | (pressure & 3) << 6));
                 data.Add((byte)(pressure >> 2));
                 data.Add((byte)(pressure >> 10));
                 data.Add((byte)((pressure >> 18) & 0x3F | (lat & 3) << 6));
@@ -124,9 +123,9 @@ namespace BelleRio.Tests
 
         /// <summary>
         /// The pressure in Pa that the program turns into the given altitude, rounded to the
-        /// nearest value whose lowest two bits are lowBits.
+        /// nearest Pa.
         /// </summary>
-        static uint Pressure(double altitude, uint lowBits)
+        static uint Pressure(double altitude)
         {
             double low = 30000, high = 110000;
             for (int i = 0; i < 60; i++)
@@ -137,7 +136,7 @@ namespace BelleRio.Tests
                 else
                     high = middle;
             }
-            return (uint)(Math.Round((low - lowBits) / 4) * 4 + lowBits);
+            return (uint)Math.Round(low);
         }
     }
 }

@@ -37,6 +37,33 @@ namespace BelleRio.Tests
             }
         }
 
+        [Theory]
+        [InlineData(3)]     // a lone corrupt block
+        [InlineData(6)]     // the last full block
+        public void CorruptBlockIsCutOutAndTheFlightStillOpens(int block)
+        {
+            string path = Path.Combine(Support.ScratchFolder(), "GPS00001.dat");
+            GpsFile.Write(path, new DateTime(2024, 5, 1, 10, 0, 0), Heights, 48.3, 18.1, 4);
+            byte[] bytes = File.ReadAllBytes(path);
+            bytes[block * 32 + 10] ^= 0x40;
+            File.WriteAllBytes(path, bytes);
+
+            using (var ui = new Ui())
+            using (var form = new mainForm(path, Support.LocalizationFolder))
+            {
+                Assert.Empty(ui.Messages);
+                Assert.InRange(Record(form).TotalSamples, 1, Heights.Length - 1);
+            }
+        }
+
+        [Fact]
+        public void GoogleEarthPageKeepsAnApostropheOfTheKml()
+        {
+            Directory.CreateDirectory(Path.Combine(NetworkTests.ProgramFolder, "Html"));
+            var page = new HTML_FileGenerator("<?xml version=\"1.0\"?><kml><Document><name>O'Brien</name></Document></kml>", 600, 800, "apostrophe", "18.1", "48.3", "100");
+            Assert.Contains("'<name>O\\'Brien</name>'+", File.ReadAllText(page.HTML_Address));
+        }
+
         [Fact]
         public void KmlAndIgcExportsDescribeTheTrack()
         {

@@ -129,6 +129,19 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void InstallerThatFailsToDownloadIsNotRunOnExit()
+        {
+            string app;
+            using (mainForm form = Window(out app))
+            using (var ui = new Ui { Answer = DialogResult.No })
+            {
+                Support.Call(form, "CheckNewVersionAFM_Availability");
+                WaitFor(() => ui.Messages.Contains("Installation failed!"));
+                Assert.False(Support.Field<bool>(form, "m_installNewVersionOnClose"));
+            }
+        }
+
+        [Fact]
         public void AdvertisementIsDownloadedShownAndNotShownAgainOnceTicked()
         {
             int adVersion = ConfigFile.SettingsContainer.ad_version;
@@ -181,6 +194,29 @@ namespace BelleRio.Tests
             if (process != null && !process.HasExited) process.Kill();
             Support.Field<Thread>(node, "m_thread")?.Abort();
             form.Dispose();
+        }
+
+        [Fact]
+        public void MapServerThatNeverAnswersIsStoppedWithoutHanging()
+        {
+            string app = Support.ScratchFolder();
+            Directory.CreateDirectory(Path.Combine(app, "Cesium"));
+            File.WriteAllText(Path.Combine(app, "Cesium", "server.js"), "setInterval(function () {}, 1000);");
+            var node = new NodeJS(NodeJS.DEFAULT_PORT, app, null);
+            node.startServer();
+            WaitFor(() => Support.Field<object>(node, "m_status").ToString() == "WAIT_FOR_ANSWER");
+            Process process = Support.Field<Process>(node, "m_process");
+            try
+            {
+                var stop = new Thread(node.killServer) { IsBackground = true };
+                stop.Start();
+                Assert.True(stop.Join(5000));
+                Assert.True(process.WaitForExit(5000));
+            }
+            finally
+            {
+                if (!process.HasExited) process.Kill();
+            }
         }
 
         [Fact]

@@ -149,6 +149,39 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void DeviceChosenWithOneClickAndTheCloseButtonReachesTheWizard()
+        {
+            using (mainForm form = Support.MainWindow())
+            {
+                try
+                {
+                    Plug("v4", 5);
+                    string second = Plug("v4", 6);
+                    using (var ui = new Ui())
+                    {
+                        ui.Forms["FormChooseDevice"] = f =>
+                        {
+                            ListBox list = Control<ListBox>(f, "listBox1");
+                            list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(e => e.StartsWith(second + "Altis"));
+                            f.Close();
+                        };
+                        string seen = null;
+                        ui.Forms["WizardAltForm"] = f => { seen = Support.Field<string>(f, "m_driveLetter"); f.Close(); };
+
+                        Support.Call(form, "startVersion4");
+
+                        Assert.Equal(second, seen);
+                    }
+                }
+                finally
+                {
+                    Unplug(5);
+                    Unplug(6);
+                }
+            }
+        }
+
+        [Fact]
         public void BackupFirmwareDeviceIsSentToTheFirmwareUpgrade()
         {
             using (mainForm form = Support.MainWindow())

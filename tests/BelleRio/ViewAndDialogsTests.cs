@@ -118,6 +118,19 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void LongFlightShowsClockTimeAndTheFirstToggleTurnsItToSeconds()
+        {
+            string path = Path.Combine(Support.ScratchFolder(), "FLT00001.dat");
+            FltFile.Write(path, Enumerable.Range(0, 700).Select(i => (double)(i % 50)).ToArray());
+            using (var form = new mainForm(path, Support.LocalizationFolder))
+            {
+                Assert.Equal(AxisType.Date, Graph(form).GraphPane.XAxis.Type);
+                Control<CheckBox>(form, "checkBoxTimeFormat").Checked = true;
+                Assert.Equal(AxisType.Linear, Graph(form).GraphPane.XAxis.Type);
+            }
+        }
+
+        [Fact]
         public void BackgroundPictureIsSelectedAndCleared()
         {
             string dir;
@@ -152,6 +165,7 @@ namespace BelleRio.Tests
                 var flight = (FlightRecord)Records(form)[0];
                 try
                 {
+                    ConfigFile.SettingsContainer.altitudeFilterValue = 50; // beyond the track bar's 20
                     using (var ui = new Ui())
                     {
                         ui.Forms["AltitudeFilterSettings"] = f => { Control<TrackBar>(f, "trackBarAltitudeFilterValue").Value = 3; f.Close(); };

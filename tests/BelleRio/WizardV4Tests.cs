@@ -325,6 +325,11 @@ namespace BelleRio.Tests
                     Assert.False(File.Exists(Path.Combine(drive, "COMPETIT.DEF")));
                     Assert.Equal(new[] { "Some settings are invalid. Please check your settings." }, ui.Messages);
                 }
+
+                byte[] beyond = V4Settings();
+                beyond[34] = 12; // the stored competition lies past the 11 defaults
+                using (var wizard = Wizard(main, Drive(beyond, Presets[2])))
+                    Assert.Equal(11, C<ComboBox>(wizard, "comboBoxCompetition").Items.Count);
             }
         }
 

@@ -83,6 +83,8 @@ namespace BelleRio.Tests.SytaBex
             ft.RemoveSelectedNode();
             Assert.Equal("Flight #2", Inner(ft).Nodes[0].Text);
             Assert.Single(Inner(ft).Nodes);
+            ft.RemoveSelectedNode(); // the removed flight is no longer chosen
+            Assert.Single(Inner(ft).Nodes);
         }
 
         [Fact]
@@ -156,6 +158,8 @@ namespace BelleRio.Tests.SytaBex
 
             st.RemoveSelectedNode();
             Assert.Same(a, Inner(st).Nodes[0]);
+            Assert.Single(Inner(st).Nodes);
+            st.RemoveSelectedNode(); // the removed node is no longer chosen
             Assert.Single(Inner(st).Nodes);
         }
     }
