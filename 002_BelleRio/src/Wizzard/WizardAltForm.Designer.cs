@@ -3,7 +3,7 @@ namespace BelleRio.Wizzard
     partial class WizardAltForm
     {
         /// <summary>
-        /// Required designer variable. Dispose(bool) is in WizardAltForm.2.cs.
+        /// Required designer variable. Dispose(bool) is in WizardAltForm.SettingsAndCommands.cs.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
