@@ -183,7 +183,7 @@ namespace BelleRio.Tests
         internal static void CopyMapServer()
         {
             Directory.CreateDirectory(Path.Combine(ProgramFolder, "Cesium"));
-            File.Copy(Path.Combine(Support.Root, "002_BelleRio", "Cesium", "server.js"), Path.Combine(ProgramFolder, "Cesium", "server.js"), true);
+            File.Copy(Path.Combine(Support.Root, "BelleRio", "Cesium", "server.js"), Path.Combine(ProgramFolder, "Cesium", "server.js"), true);
         }
 
         /// <summary>Stops the window's node process, wherever its start has got to, and closes the window.</summary>

@@ -29,7 +29,7 @@ namespace BelleRio.Tests
 
         public static string LocalizationFolder
         {
-            get { return Path.Combine(Root, "002_BelleRio", "Localization"); }
+            get { return Path.Combine(Root, "BelleRio", "Localization"); }
         }
 
         public static string ScratchFolder()
