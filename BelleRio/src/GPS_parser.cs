@@ -485,22 +485,19 @@ namespace BelleRio
                 // that are still to be handled.
                 for (int i = m_failChecksum.Count -1; i >= 0; i--)
                 {
-                    if (i >= 0)
+                    // Two adjacent corrupt blocks are removed together. The range is up to 62 + 12 -
+                    // (62 % 12) = 72 bytes for 12-byte frames, which keeps the count a whole
+                    // number of frames.
+                    if (i >= 1 && m_failChecksum[i - 1] == (m_failChecksum[i] - 31))
                     {
-                        // Two adjacent corrupt blocks are removed together. The range is up to 62 + 12 -
-                        // (62 % 12) = 72 bytes for 12-byte frames, which keeps the count a whole
-                        // number of frames.
-                        if (i >= 1 && m_failChecksum[i - 1] == (m_failChecksum[i] - 31))
-                        {
-                            m_rawDataBytes.RemoveRange((int)m_failChecksum[i - 1], Math.Min((2 * 31) + position_frame_length - ((2 * 31) % position_frame_length), m_rawDataBytes.Count - (int)m_failChecksum[i - 1]));
-                            i--;
-                        }
-                        else
-                        {
-                            // A single corrupt block removes up to 31 + 12 - (31 % 12) = 36 bytes for
-                            // 12-byte frames, or 31 + 13 - 5 = 39 bytes for 13-byte frames.
-                            m_rawDataBytes.RemoveRange((int)m_failChecksum[i], Math.Min(31 + position_frame_length - ( 31 % position_frame_length), m_rawDataBytes.Count - (int)m_failChecksum[i]));
-                        }
+                        m_rawDataBytes.RemoveRange((int)m_failChecksum[i - 1], Math.Min((2 * 31) + position_frame_length - ((2 * 31) % position_frame_length), m_rawDataBytes.Count - (int)m_failChecksum[i - 1]));
+                        i--;
+                    }
+                    else
+                    {
+                        // A single corrupt block removes up to 31 + 12 - (31 % 12) = 36 bytes for
+                        // 12-byte frames, or 31 + 13 - 5 = 39 bytes for 13-byte frames.
+                        m_rawDataBytes.RemoveRange((int)m_failChecksum[i], Math.Min(31 + position_frame_length - ( 31 % position_frame_length), m_rawDataBytes.Count - (int)m_failChecksum[i]));
                     }
                 }
             }
