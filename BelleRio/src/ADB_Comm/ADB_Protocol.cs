@@ -408,7 +408,7 @@ namespace ADB_Comm
             m_outputLength++;
 
             //Add device address to output buffer
-            if (devAdd == 0x1d || devAdd == 0x1A || devAdd == 0x1F || devAdd == 0x1B/*00011011*/)
+            if (devAdd == BIT_STUFFING_CHAR || devAdd == HEADER_CHAR || devAdd == END_CHAR || devAdd == READ_MEASURED_DATA_CHAR/*00011011*/)
             {
                 m_outputBuffer[m_outputLength] = BIT_STUFFING_CHAR;
                 m_outputLength++;
@@ -427,7 +427,7 @@ namespace ADB_Comm
             }
 
             //Add message type to output buffer
-            if (messageID == 0x1d || messageID == 0x1A || messageID == 0x1F || messageID == 0x1B/*00011011*/)
+            if (messageID == BIT_STUFFING_CHAR || messageID == HEADER_CHAR || messageID == END_CHAR || messageID == READ_MEASURED_DATA_CHAR/*00011011*/)
             {
                 m_outputBuffer[m_outputLength] = BIT_STUFFING_CHAR;
                 m_outputLength++;
@@ -446,7 +446,7 @@ namespace ADB_Comm
             //Add data to output buffer
             for (byte i = 0; i < length; i++)
             {
-                if (dataToSend[i] == 0x1d || dataToSend[i] == 0x1A || dataToSend[i] == 0x1F || dataToSend[i] == 0x1B/*00011011*/)
+                if (dataToSend[i] == BIT_STUFFING_CHAR || dataToSend[i] == HEADER_CHAR || dataToSend[i] == END_CHAR || dataToSend[i] == READ_MEASURED_DATA_CHAR/*00011011*/)
                 {
                     m_outputBuffer[m_outputLength] = BIT_STUFFING_CHAR;
                     m_outputLength++;
@@ -467,7 +467,7 @@ namespace ADB_Comm
             // field. It is not added to itself.
             m_outChecksum = (byte)~m_outChecksum;
 
-            if (m_outChecksum == 0x1d || m_outChecksum == 0x1A || m_outChecksum == 0x1F || m_outChecksum == 0x1B/*00011011*/)
+            if (m_outChecksum == BIT_STUFFING_CHAR || m_outChecksum == HEADER_CHAR || m_outChecksum == END_CHAR || m_outChecksum == READ_MEASURED_DATA_CHAR/*00011011*/)
             {
                 m_outputBuffer[m_outputLength] = BIT_STUFFING_CHAR;
                 m_outputLength++;
