@@ -79,7 +79,7 @@ namespace BelleRio.Tests.SytaBex
             Assert.Empty(flight.Nodes);
             Assert.Equal(2, Inner(ft).Nodes.Count);
 
-            Click(Inner(ft), flight, MouseButtons.Right);
+            Click(Inner(ft), flight, MouseButtons.Left);     // a left click chooses too
             ft.RemoveSelectedNode();
             Assert.Equal("Flight #2", Inner(ft).Nodes[0].Text);
             Assert.Single(Inner(ft).Nodes);

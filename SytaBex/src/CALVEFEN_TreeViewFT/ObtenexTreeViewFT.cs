@@ -93,8 +93,8 @@ namespace SytaBex.CALVEFEN_TreeViewFT
             if (e.Button == MouseButtons.Right)
             {
                 this.treeViewStd.SelectedNode = e.Node;
-                SetSelectedNodes(e.Node);
             }
+            SetSelectedNodes(e.Node);
             // A top-level node is reported as (node, null) and a child as (parent, child).
             if (e.Node.Parent == null)// parent node
             {
