@@ -210,6 +210,12 @@ namespace BelleRio.Tests
                     Assert.Equal(282, Control<NumericUpDown>(form, "numericUpDownSwitchAltitude").Value);
                     Assert.Equal(26, Control<NumericUpDown>(form, "numericUpDownTriggerAltitude").Value);
                     Assert.False(Control<CheckBox>(form, "checkBoxF5JStartAltitudeRecord").Checked);
+
+                    ConfigFile.SettingsContainer.units = ConfigFile.Units.FEETS;    // the form shows feet, the device keeps metres
+                    Support.Call(form, "buttonReadSettings_Click", form, EventArgs.Empty);
+                    Assert.Equal(925, Control<NumericUpDown>(form, "numericUpDownSwitchAltitude").Value);
+                    Support.Call(form, "buttonWriteSettings_Click", form, EventArgs.Empty);
+                    Assert.Equal(282, ConfigFile.SettingsContainer.switchAltitude);
                     Assert.Empty(ui.Messages);
                 });
         }

@@ -366,11 +366,11 @@ namespace BelleRio.Device
             ConfigFile.SettingsContainer.sampleTime = sampleTime;
             
 
-            ushort switchAltitude = (ushort)numericUpDownSwitchAltitude.Value; //0 to 16000 m      CONST max   65535
+            ushort switchAltitude = (ushort)GetCorrectAltitudeInMeters((int)numericUpDownSwitchAltitude.Value); //0 to 16000 m      CONST max   65535
             // Big-endian split. For example, 300 becomes 0x01, 0x2C.
             data[1] = (byte)(switchAltitude >> 8);
             data[2] = (byte)(switchAltitude);
-            ConfigFile.SettingsContainer.switchAltitude = GetCorrectAltitudeInMeters(switchAltitude);
+            ConfigFile.SettingsContainer.switchAltitude = switchAltitude;
 
             ushort switchTime =  (ushort)numericUpDownSwitchTime.Value; //1 to 1000 s                 CONST max   65535
             data[3] = (byte)(switchTime >> 8);
@@ -387,10 +387,10 @@ namespace BelleRio.Device
             }
             
 
-            ushort triggerAltitude = (ushort)numericUpDownTriggerAltitude.Value;// 0 to 650 meters    CONST max   65535
+            ushort triggerAltitude = (ushort)GetCorrectAltitudeInMeters((int)numericUpDownTriggerAltitude.Value);// 0 to 650 meters    CONST max   65535
             data[5] = (byte)(triggerAltitude >> 8);
             data[6] = (byte)(triggerAltitude);
-            ConfigFile.SettingsContainer.triggerAltitude = GetCorrectAltitudeInMeters(triggerAltitude);
+            ConfigFile.SettingsContainer.triggerAltitude = triggerAltitude;
 
 
             ushort controlType = (ushort)m_controlType;
@@ -512,7 +512,7 @@ namespace BelleRio.Device
                 numericUpDownSampleTime.DownButton();
             }
 
-            numericUpDownSwitchAltitude.Value = (decimal)m_settings.switchAltitude;
+            numericUpDownSwitchAltitude.Value = GetCorrectAltitudeUnit(m_settings.switchAltitude);
             if (numericUpDownSwitchAltitude.Value == numericUpDownSwitchAltitude.Maximum)
             {
                 numericUpDownSwitchAltitude.DownButton();
@@ -524,7 +524,7 @@ namespace BelleRio.Device
                 numericUpDownSwitchAltitude.DownButton();
             }
 
-            numericUpDownTriggerAltitude.Value = (decimal)m_settings.trigerAltitude;
+            numericUpDownTriggerAltitude.Value = GetCorrectAltitudeUnit(m_settings.trigerAltitude);
             if (numericUpDownTriggerAltitude.Value == numericUpDownTriggerAltitude.Maximum)
             {
                 numericUpDownTriggerAltitude.DownButton();
