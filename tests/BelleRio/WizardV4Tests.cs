@@ -184,6 +184,21 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void DeclinedDownloadStillWarnsBeforeTheFirmwareUpgrade()
+        {
+            using (var main = Support.MainWindow())
+            using (var ui = new Ui { Answer = DialogResult.No })
+            using (var wizard = Wizard(main, Drive(V4Settings())))
+            {
+                wizard.Show();
+                ui.Forms["FirmwareUpgradeWizard"] = f => f.Close();
+                Support.Call(wizard, "buttonDownloadData_Click", wizard, EventArgs.Empty);
+                Support.Call(wizard, "buttonUpgradeFirmware_Click", wizard, EventArgs.Empty);
+                Assert.Equal(new[] { "Do you want to download data?", "Data on your device could be lost after the firmware upgrade! Do you want to continue?" }, ui.Messages);
+            }
+        }
+
+        [Fact]
         public void EraseRemovesTheFlightsAndResetsTheFlightCounterWhenAsked()
         {
             string drive = Drive(V4Settings());

@@ -755,7 +755,6 @@ namespace BelleRio.Wizzard
             string[] dataFileList = System.IO.Directory.GetFiles(m_driveLetter, "FLT*.dat");
             if (dataFileList.Length != 0)
             {
-                m_downloadedData = true;
                 labelStatusBar.Text = m_loc.GetLocalizedText("Downloading data", true);
                 labelStatusBar.Refresh();
                 if (m_enableDownloadMessage)
@@ -775,6 +774,7 @@ namespace BelleRio.Wizzard
                 }
                 if (enableDownloading)
                 {
+                    m_downloadedData = true;
                     this.Cursor = Cursors.WaitCursor;
                     m_currentDataPath = Path.Combine(m_comAppPath, "Altis_v4_current " + m_serialNumber);
 

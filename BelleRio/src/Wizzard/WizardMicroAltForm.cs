@@ -1759,7 +1759,6 @@ namespace BelleRio.Wizzard
             string[] dataFileList = System.IO.Directory.GetFiles(m_driveLetter, "FLT*.dat");
             if (dataFileList.Length != 0)
             {
-                m_downloadedData = true;
                 labelStatusBar.Text = m_loc.GetLocalizedText("Downloading data", true);
                 labelStatusBar.Refresh();
                 if (m_enableDownloadMessage)
@@ -1779,6 +1778,7 @@ namespace BelleRio.Wizzard
                 }
                 if (enableDownloading)
                 {
+                    m_downloadedData = true;
                     this.Cursor = Cursors.WaitCursor;
                     // One current folder per serial number is emptied on every download. History
                     // gets one sub-folder per second-resolution timestamp under the

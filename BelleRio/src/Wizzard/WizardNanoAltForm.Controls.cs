@@ -716,7 +716,6 @@ namespace BelleRio.Wizzard
             string[] dataFileList = Directory.GetFiles(m_driveLetter, "FLT*.dat");
             if (dataFileList.Length != 0)
             {
-                m_downloadedData = true;
                 labelStatusBar.Text = m_loc.GetLocalizedText("Downloading data", true);
                 labelStatusBar.Refresh();
                 if (m_enableDownloadMessage)
@@ -729,6 +728,7 @@ namespace BelleRio.Wizzard
                 }
                 if (enableDownloading)
                 {
+                    m_downloadedData = true;
                     this.Cursor = Cursors.WaitCursor;
                     // One current folder per serial number is emptied on every download. History
                     // gets one sub-folder per download under the serial-numbered folder.
