@@ -48,6 +48,22 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void MarkerClimbsAsItsSampleAndAnAltitudeTriggerStartsTheExtremesAfresh()
+        {
+            string dir = Support.ScratchFolder();
+            string marked = Path.Combine(dir, "FLT00001.dat"), triggered = Path.Combine(dir, "FLT00002.dat");
+            FltFile.Write(marked, Climb, markerAt: 6);
+            FltFile.Write(triggered, Climb, markerAt: 8, markerType: 9);
+
+            FlightRecord flight = Read(marked);
+            Assert.InRange(flight.Samples.Cast<Sample>().Single(s => s.mark).diff, -5, 5);
+            flight = Read(triggered);
+            var kept = flight.Samples.Cast<Sample>().Where(s => !s.mark).ToList();
+            Assert.Equal(kept.Max(s => s.altitude), flight.GetAltitudeAt(flight.MaxAltIndex));
+            Assert.Equal(kept.Min(s => s.altitude), flight.GetAltitudeAt(flight.MinAltIndex));
+        }
+
+        [Fact]
         public void WrongFormatAndFlightsWithoutDataGetTheirMessages()
         {
             string dir = Support.ScratchFolder();

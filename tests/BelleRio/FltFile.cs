@@ -23,7 +23,7 @@ namespace BelleRio.Tests
             return s;
         }
 
-        public static void Write(string path, double[] altitudes, int markerAt = -1, uint serial = 0x12345604, bool erasedTail = true, byte logVersion = 6)
+        public static void Write(string path, double[] altitudes, int markerAt = -1, uint serial = 0x12345604, bool erasedTail = true, byte logVersion = 6, byte markerType = 1, short markerValue = 0)
         {
             var payload = new List<byte>();
             payload.AddRange(new byte[] { (byte)'F', (byte)'L', (byte)'T', logVersion });
@@ -40,13 +40,13 @@ namespace BelleRio.Tests
                 if (i == markerAt)
                 {
                     // A marker is a record of its own after the sample: the marker bit, the
-                    // sample's readings, then type (motor switch on), time in ms (half a sample
-                    // after it) and value.
+                    // sample's readings, then type (1: motor switch on), time in ms (half a sample
+                    // after it) and value (tenths).
                     payload.AddRange(Pressure(PressureFor(altitudes[i]), true));
                     payload.Add(20);
-                    payload.Add(1);
+                    payload.Add(markerType);
                     payload.AddRange(BitConverter.GetBytes(i * 1000 + 500));
-                    payload.AddRange(new byte[2]);
+                    payload.AddRange(BitConverter.GetBytes(markerValue));
                 }
             }
             while (payload.Count % 31 != 0) payload.Add(0xFF);

@@ -137,6 +137,29 @@ namespace BelleRio.Tests
         }
 
         [Fact]
+        public void SplitPartKeepsTheF5JAltitudeInFeet()
+        {
+            string path = Path.Combine(Support.ScratchFolder(), "FLT00004.dat");
+            FltFile.Write(path, Climb, markerAt: 9, markerType: 6, markerValue: 1000);
+            using (var form = new mainForm(path, Support.LocalizationFolder))
+            using (new Ui { Answer = DialogResult.Yes })
+            {
+                ConfigFile.SettingsContainer.units = ConfigFile.Units.FEETS;
+                try
+                {
+                    double f5j = Flight(form).F5J_Altitude;
+                    Mode(form, "toolStripButtonSplitFlight");
+                    Click(form, 4);
+                    Assert.Equal(new[] { 0, f5j }, Records(form).Cast<FlightRecord>().Select(r => r.F5J_Altitude));
+                }
+                finally
+                {
+                    ConfigFile.SettingsContainer.units = ConfigFile.Units.METERS;
+                }
+            }
+        }
+
+        [Fact]
         public void ZeroAltitudeShiftsTheHeights()
         {
             using (var form = Opened())

@@ -1046,10 +1046,9 @@ namespace GarroVio
                                 this.m_startTime = parser.MarkerTime / 1000f;
                                 this.m_offsetTime = (parser.SampleTimeInSec - (this.m_startTime % parser.SampleTimeInSec));
                                 currentTime = m_offsetTime;
-                                // Clears samples like the RC trigger but keeps the min/max locals.
-                                // Extremes gathered before the trigger then bound the comparisons
-                                // that follow.
+                                // Clears samples and extremes like the RC trigger.
                                 m_samples.Clear();
+                                ClearParametres(ref min_diff, ref max_diff, ref min_alt, ref max_alt, ref min_temp, ref max_temp);
                                 AddMarker(parser,m_loc.GetLocalizedText("Altitude trigger", true), false, true, myFilter);
                                 sample.mark = false;
                                 break;
@@ -1253,15 +1252,15 @@ namespace GarroVio
         }
 
         /// <summary>
-        /// Resets the min/max locals (the temperatures to the widest bounds) and all six extreme
-        /// indices to 0. It is used when a start marker discards earlier samples.
+        /// Resets the min/max locals to the widest bounds and all six extreme indices to 0. It is
+        /// used when a start marker discards earlier samples, so the first sample kept sets them.
         /// </summary>
         private void ClearParametres(ref double minDiff, ref double maxDiff, ref double minAlt, ref double maxAlt, ref double minTemp, ref double maxTemp)
         {
-            minDiff = 0;
-            maxDiff = 0;
-            minAlt = 0;
-            maxAlt = 0;
+            minDiff = double.MaxValue;
+            maxDiff = double.MinValue;
+            minAlt = double.MaxValue;
+            maxAlt = double.MinValue;
             minTemp = double.MaxValue;
             maxTemp = double.MinValue;
             this.m_indexOfMaxAltValue = 0;
@@ -1326,7 +1325,7 @@ namespace GarroVio
                 diff = (markerSample.altitude - 0) / SampleTimeInSec;
             
             else if (m_samples.Count != 0)
-                diff = (markerSample.altitude - ((Sample)m_samples[m_samples.Count - 1]).altitude) / (SampleTimeInSec);
+                diff = (parser.Altitude - parser.ZeroAltitude(m_zeroPressure) - ((Sample)m_samples[m_samples.Count - 1]).altitude) / (SampleTimeInSec);
 
             else
                 diff = 0;
@@ -2676,7 +2675,7 @@ namespace GarroVio
                     minDiff = sample.diff;
                 }
             }
-            if (F5Jmark) record1.m_f5jAltitude = this.F5J_Altitude;
+            if (F5Jmark) record1.m_f5jAltitude = this.m_f5jAltitude;
             else record1.m_f5jAltitude = 0;
 
             // Total time is rounded to 0.01 s here, unlike the 0.1 s rounding used elsewhere.
@@ -2761,7 +2760,7 @@ namespace GarroVio
             }
 
             if (F5Jmark)
-                record2.m_f5jAltitude = this.F5J_Altitude;
+                record2.m_f5jAltitude = this.m_f5jAltitude;
             else
                 record2.m_f5jAltitude = 0;
 
