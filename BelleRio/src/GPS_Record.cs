@@ -1391,6 +1391,7 @@ namespace BelleRio
             record.RecordDateTime = this.RecordDateTime;
             record.m_samples = new ArrayList(this.m_samples);
             record.m_speedLimits = this.SpeedLimits;
+            record.m_deviceSettings = this.m_deviceSettings;
 
             record.m_minHeightIndex = 0;
             record.m_minHeight = (Int32.MaxValue);
@@ -1437,8 +1438,11 @@ namespace BelleRio
             recordSecond.m_loggedParametres = this.LogParametres;
             recordSecond.LogVersion = this.LogVersion;
             recordSecond.RecordDateTime = this.RecordDateTime;
-            recordSecond.m_samples = new ArrayList(this.m_samples);
+            recordSecond.m_samples = new ArrayList();
+            foreach (GPS_Sample sample in this.m_samples)
+                recordSecond.m_samples.Add(sample.Copy());
             recordSecond.m_speedLimits = this.SpeedLimits;
+            recordSecond.m_deviceSettings = this.m_deviceSettings;
 
             recordSecond.m_minHeightIndex = 0;
             recordSecond.m_minHeight = (Int32.MaxValue);
@@ -1448,7 +1452,7 @@ namespace BelleRio
             recordSecond.m_maxSpeed = Double.MinValue;
 
             // SetNewZero subtracts the split sample's distance from each sample it keeps. These
-            // sample objects are the same ones this record and the first part use.
+            // samples are copies, so this record and the first part keep their distances.
             recordSecond.SetNewZero(splitIndex);
 
             recordSecond.m_KML = new KML_FileGenerator(recordSecond);

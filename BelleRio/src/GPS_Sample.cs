@@ -29,5 +29,10 @@ namespace BelleRio
         public bool hide;
         public String name = string.Empty;
         public String note = string.Empty;
+
+        public GPS_Sample Copy()
+        {
+            return (GPS_Sample)MemberwiseClone();
+        }
     }
 }

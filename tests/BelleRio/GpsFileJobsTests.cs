@@ -83,6 +83,8 @@ namespace BelleRio.Tests
                 Assert.Equal("HFDTE010524", lines[1]);
                 Assert.Equal(Heights.Length, lines.Count(l => l.StartsWith("B")));
                 Assert.StartsWith("B100000" + "4818000N" + "01806000E", lines.First(l => l.StartsWith("B")));
+                string speed = lines.Single(l => l.StartsWith("I01"));     // I01 SS EE GSP: bytes SS to EE
+                Assert.Equal(int.Parse(speed.Substring(5, 2)), lines.First(l => l.StartsWith("B")).Length);
             }
         }
 
@@ -97,6 +99,12 @@ namespace BelleRio.Tests
             {
                 Assert.Equal(30, Record(form).TotalSamples);
                 Support.Call(form, "kMLfileToolStripMenuItem_Click", form, EventArgs.Empty);
+
+                double distance = Record(form).GetDistanceOnlyMetricAt(10);
+                var parts = Record(form).Split(10);
+                Assert.Equal(distance, parts[0].GetDistanceOnlyMetricAt(parts[0].TotalSamples - 1));
+                Assert.Equal(0, parts[1].GetDistanceOnlyMetricAt(0));
+                Assert.All(parts, part => Assert.Equal(Record(form).DeviceSettings, part.DeviceSettings));    // the IGC header's serial
             }
             Assert.Contains("airports.png", File.ReadAllText(kml));
         }
